@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LevelEndEffect : MonoBehaviour {
+
+	void ReturnBack()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoadingMenuAdLabel : MonoBehaviour 
+{
+	public Text AdText;
+	public GameObject labelBG;
+
+	void Start()
+	{
+		// The label and its background are shown only to users who still see ads.
+		if(UserPrefs.isIgnoreAds){
+			labelBG.SetActive(false);
+			AdText.text=string.Empty;
+		}
+		else{
+			labelBG.SetActive (true);
+			AdText.text = "Any Purchase will remove ads";
+		}
+	}
+
+}

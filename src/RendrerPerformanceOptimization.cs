@@ -1,0 +1,58 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns this object's renderer and the parent animator on or off with camera visibility.
+/// </summary>
+public class RendrerPerformanceOptimization : MonoBehaviour
+{
+    private MeshRenderer                 meshRendrer;
+    private SkinnedMeshRenderer          skinMeshRendrer;
+    private Animator                     anim;
+    
+
+    void Awake () 	
+	{		
+        // MeshRenderer wins if both exist; only one of the two renderers is ever toggled.
+        if(GetComponent<MeshRenderer>())
+        {
+            meshRendrer                 =   GetComponent<MeshRenderer>();
+        }
+        else if(GetComponent<SkinnedMeshRenderer>())
+        {
+            skinMeshRendrer             =   GetComponent<SkinnedMeshRenderer>();
+        }
+        
+        if(GetComponentInParent<Animator>())
+        {
+            anim                        =   GetComponentInParent<Animator>();
+        }
+	}
+    
+    /// <summary>
+    /// Unity calls these only while a renderer on this object is enabled, so disabling it here may
+    /// stop further visibility calls.
+    /// </summary>
+    void OnBecameVisible()
+    {
+        if(meshRendrer)
+            meshRendrer.enabled         =   true;
+        else if(skinMeshRendrer)
+            skinMeshRendrer.enabled     =   true;
+        
+        // The parent animator is shared, so any child going invisible stops animation for the
+        // whole character.
+        if(anim)
+            anim.enabled                =   true;
+    }
+    
+    void OnBecameInvisible()
+    {
+        if(meshRendrer)
+            meshRendrer.enabled         =   false;
+        else if(skinMeshRendrer)
+            skinMeshRendrer.enabled     =   false;
+        
+        if(anim)
+            anim.enabled                =   false;
+    }
+}

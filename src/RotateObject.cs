@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class RotateObject : MonoBehaviour
+{
+	public Vector3 minRotation;
+	public Vector3 maxRotation;
+	Vector3 targetRotation;
+	float x, y, z;
+
+	void Start()
+	{
+		// Picks a new per-frame rotation step every 5 seconds, starting at once. The step is
+		// applied every frame.
+		InvokeRepeating( "AssignNewRotation", 0f, 5f );
+	}
+
+	void Update()
+	{
+		transform.Rotate( targetRotation );
+	}
+
+	  void AssignNewRotation()
+	{
+		x = Random.Range( maxRotation.x, minRotation.x );
+		y = Random.Range( maxRotation.y, minRotation.y );
+		z = Random.Range( maxRotation.z, minRotation.z );
+
+		targetRotation = new Vector3( x, y, z );
+	}
+}

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using BehaviorDesigner.Runtime;
 using UnityStandardAssets.Utility;
 using UnityStandardAssets.Vehicles.Car;
 
@@ -164,6 +163,7 @@ public class EventHandler : SingeltonBase<EventHandler>
         // Destroyed just after the 0.5 second fade ends so the fade is seen before the object
         // goes.
         Destroy(LoadingImage, 0.6f);
+        Variables.effectAnimationCompleted = true;
     }
 
     void playerDeathEffectEnabled()
@@ -451,7 +451,17 @@ public class EventHandler : SingeltonBase<EventHandler>
         }
         if (SingletonForScripts<Refrences>.Instance.CareerMode)
         {
-           
+            // The drive time counts down while a drive level's car is driven in play; at zero the level fails.
+            if (timeToCompleteLevelUI.activeSelf && (DrivingJeep || DrivingTractor) && GameManager.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY)
+            {
+                timer -= Time.deltaTime;
+                timeToCompleteLevelText.text = string.Empty + Mathf.CeilToInt(timer);
+                if (timer <= 0)
+                {
+                    timeToCompleteLevelUI.SetActive(false);
+                    GameObject.FindWithTag("Manager").GetComponent<GameOverManager>().LevelFail();
+                }
+            }
         }
         else
         {

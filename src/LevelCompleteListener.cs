@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using com.spacebabe.dualtriggerui;
 
 /// <summary>
 /// Level-complete panel: fades in, records the win, advances the unlock counter and routes to home,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using com.spacebabe.dualtriggerui;
 
 /// <summary>
 /// Mission briefing shown from level selection; blocks menu switching until it is started or

@@ -88,6 +88,7 @@ public class LevelsPreview : SingeltonBase<LevelsPreview>
 	void SwitchToGamePlay()
 	{
 		isPreviewStarted = false;
+		SingeltonBase<StarsPerLevel>.Instance.GameStarted = true;
 		smoothFollow.enabled = true;
 		SingletonForScripts<Refrences>.Instance.ShowHudAndControls (true, 1f);
 	}

@@ -460,6 +460,13 @@ public class MenuManager : SingeltonBase<MenuManager>
 		SingletonForScripts<Refrences>.Instance.ShowHudAndControls (true, 1f);
 	}
 	
+	void OnLevelWasLoaded (int level)
+	{
+		// The kept manager opens the menu for the state set before the menu scene was loaded again.
+		if (level == 0 && this == SingeltonBase<MenuManager>.Instance)
+			StartMenu ();
+	}
+
 	void OnApplicationQuit ()
 	{ 
 	}

@@ -80,11 +80,10 @@ public class Radar : MonoBehaviour {
 		if(Variables.currentLevelType.Equals(Variables.LevelType.Humans))
 		{
 			blipTargets = allBlips[0];
+			targetTagFilter = "HumanAI";
 		}
 
 		isSearchOn = false;
-		// targetTagFilter is never assigned here, so this relies on it being set before Start;
-		// targets must be non-null before the first OnGUI.
 		SearchObjects(targetTagFilter);
 	}
 	void OnGUI()

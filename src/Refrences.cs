@@ -206,7 +206,7 @@ public class Refrences : SingletonForScripts<Refrences>{
 				SingeltonBase<EventHandler>.Instance.destroyObjectText.GetComponent<Animator> ().SetTrigger ("PlayAnim");
 				Invoke ("emptyDestroyObjectText", 2.5f);
 			} else {
-				// Blocks further alerts until something resets the flag; text lines do not set it.
+				// Blocks further alerts until this image's alert ends; text lines do not set it.
 				Variables.effectAnimationCompleted = false;
 				randomNumber = Random.Range (0, SingeltonBase<EventHandler>.Instance.alertImages.Length);
 				SingeltonBase<EventHandler>.Instance.alertImages [randomNumber].SetActive (true);
@@ -220,6 +220,7 @@ public class Refrences : SingletonForScripts<Refrences>{
 		// Wait roughly matches the Explode animation length.
 		yield return new WaitForSeconds (0.917f);
 		SingeltonBase<EventHandler>.Instance.alertImages [index].SetActive (false);
+		Variables.effectAnimationCompleted = true;
 	}
 	void emptyDestroyObjectText()
 	{

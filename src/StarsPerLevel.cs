@@ -27,7 +27,7 @@ public class StarsPerLevel : SingeltonBase<StarsPerLevel>
 	{
 		if(GameStarted && SingletonForScripts<Refrences>.Instance.CareerMode)
 		{
-			// Time is only counted in career mode, and only after GameStarted is set.
+			// Time is only counted in career mode, once play starts after the preview.
 			levelTimeCount +=Time.deltaTime;
 		}
 	}

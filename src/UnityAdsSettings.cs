@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Advertisements;
 
 /// <summary>
 /// USED FOR UNITY ADS IMPLEMENTATION

@@ -1,0 +1,96 @@
+// The screen as text: scene, game state, open panels with their visible texts and buttons, coins, score, goat, GUI drawings.
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+	public static class ScreenText
+	{
+		public static string Show()
+		{
+			StringBuilder sb = new StringBuilder();
+			GameManager gm = Object.FindObjectOfType<GameManager>();
+			sb.Append("scene: " + Application.loadedLevelName + " (" + Application.loadedLevel + ")");
+			sb.AppendLine("  state: " + (gm != null ? gm.GetCurrentGameState().ToString() : "-"));
+			List<Transform> roots = new List<Transform>();
+			foreach (Canvas c in Object.FindObjectsOfType<Canvas>()) {
+				if (!c.gameObject.activeInHierarchy) continue;
+				Transform top = CanvasRoot(c.transform);
+				if (!roots.Contains(top)) roots.Add(top);
+			}
+			foreach (Transform r in roots) {
+				List<string> tags = new List<string>();
+				Tagged(r, tags);
+				List<string> texts = new List<string>(), buttons = new List<string>();
+				foreach (Text t in r.GetComponentsInChildren<Text>())
+					if (t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)) texts.Add("\"" + t.text.Replace("\n", " ") + "\"");
+				foreach (Button b in r.GetComponentsInChildren<Button>())
+					if (b.enabled && b.gameObject.activeInHierarchy) buttons.Add(b.name + (b.interactable ? "" : "(off)") + Marks(b.transform));
+				if (tags.Count + texts.Count + buttons.Count == 0) continue;
+				sb.AppendLine((tags.Count > 0 ? "[" + string.Join(" ", tags) + "] " : "") + r.name + ":");
+				if (texts.Count > 0) sb.AppendLine("  texts: " + string.Join(" ", texts));
+				if (buttons.Count > 0) sb.AppendLine("  buttons: " + string.Join(" ", buttons));
+			}
+			sb.AppendLine("coins: " + UserPrefs.totalCoins + "  score: " + UserPrefs.totalScore);
+			PlayerController goat = Object.FindObjectOfType<PlayerController>();
+			if (goat != null) sb.AppendLine("goat: " + goat.transform.position);
+			else if (Camera.main != null) {
+				// characters to click (the player selection's picker)
+				List<string> at = new List<string>();
+				foreach (GameObject p in GameObject.FindGameObjectsWithTag("Player")) {
+					Vector2 q;
+					if (p.GetComponent<Collider>() != null && OnScreen(Camera.main, p.transform.position, out q)) at.Add(p.name + " (" + (int)q.x + " " + (int)q.y + ")");
+				}
+				if (at.Count > 0) sb.AppendLine("click to pick: " + string.Join(" ", at));
+			}
+			if (Host.Drawn.Count > 0) {
+				List<string> drawn = new List<string>();
+				foreach (Texture t in Host.Drawn) drawn.Add(t != null ? t.name : "null");
+				sb.AppendLine("drawn: " + string.Join(" ", drawn));
+			}
+			return sb.ToString().TrimEnd();
+		}
+
+		// a button's visible child images, e.g. {Lock,Stars:0.33}
+		static string Marks(Transform t)
+		{
+			List<string> marks = new List<string>();
+			for (int i = 0; i < t.childCount; i++) {
+				Image img = t.GetChild(i).GetComponent<Image>();
+				if (img == null || !img.enabled || !img.gameObject.activeInHierarchy || img.GetComponent<Button>() != null) continue;
+				marks.Add(img.name + (img.fillAmount < 1f ? ":" + img.fillAmount.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) : ""));
+			}
+			return marks.Count > 0 ? "{" + string.Join(",", marks) + "}" : "";
+		}
+
+		// the screen point of a world point, as Camera.ScreenPointToRay maps them
+		static bool OnScreen(Camera cam, Vector3 world, out Vector2 screen)
+		{
+			Vector3 v = Quaternion.Inverse(cam.transform.rotation) * (world - cam.transform.position);
+			screen = Vector2.zero;
+			if (v.z <= 0.01f) return false;
+			float t = Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad), w = cam.pixelWidth, h = cam.pixelHeight;
+			screen = new Vector2((v.x / v.z / (t * w / h) + 1f) * 0.5f * w, (v.y / v.z / t + 1f) * 0.5f * h);
+			return screen.x >= 0 && screen.x <= w && screen.y >= 0 && screen.y <= h;
+		}
+
+		// the outermost transform of a canvas hierarchy
+		static Transform CanvasRoot(Transform t)
+		{
+			Transform top = t;
+			for (Transform p = t.parent; p != null; p = p.parent)
+				if (p.GetComponent<Canvas>() != null) top = p;
+			return top;
+		}
+
+		// active tagged objects under a canvas root (the panels on screen)
+		static void Tagged(Transform t, List<string> tags)
+		{
+			if (!t.gameObject.activeInHierarchy) return;
+			if (t.tag != "Untagged") tags.Add(t.tag);
+			for (int i = 0; i < t.childCount; i++) Tagged(t.GetChild(i), tags);
+		}
+	}
+}

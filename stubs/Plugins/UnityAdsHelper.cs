@@ -1,0 +1,52 @@
+// Stands in for the Unity Ads helper (rewarded video): an ad finishes unless closed early (skipped); it fails before Initialize.
+using System;
+using UnityEngine;
+
+public static class UnityAdsHelper
+{
+	public static event Action onFinished;
+	public static event Action onFailed;
+	public static event Action onSkipped;
+
+	// Host switch: the next shown ad is closed early by the player (skipped).
+	public static bool closeNext;
+
+	static bool initialized;
+
+	static UnityAdsHelper()
+	{
+		Host.Resetting += () => {
+			onFinished = null;
+			onFailed = null;
+			onSkipped = null;
+			closeNext = false;
+			initialized = false;
+		};
+	}
+
+	public static void Initialize()
+	{
+		initialized = true;
+		Debug.Log("Ads: initialised");
+	}
+
+	// The outcome is raised at once, before this returns.
+	public static void ShowRewardedAd()
+	{
+		Action outcome;
+		if (!initialized) {
+			Debug.Log("Ads: rewarded video failed (not initialised)");
+			outcome = onFailed;
+		} else if (closeNext) {
+			closeNext = false;
+			Debug.Log("Ads: rewarded video skipped");
+			outcome = onSkipped;
+		} else {
+			Debug.Log("Ads: rewarded video finished");
+			outcome = onFinished;
+		}
+		if (outcome != null) {
+			outcome();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+// Stand-in for Unity's audio: sources keep their clip and play state; nothing is heard.
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool mute;
+		public bool loop;
+		public bool isPlaying { get; private set; }
+
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip oneShot) { }
+	}
+}

@@ -1,0 +1,121 @@
+// Stand-in for Unity's renderers, materials, shaders, textures, sprites and text meshes: plain state, nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine.Rendering
+{
+	public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+}
+
+namespace UnityEngine
+{
+	public class Shader : Object
+	{
+		static readonly Dictionary<string, Shader> found = new Dictionary<string, Shader>();
+
+		public static Shader Find(string name)
+		{
+			Shader s;
+			if (!found.TryGetValue(name, out s) || s == null) {
+				s = new Shader();
+				s.name = name;
+				found[name] = s;
+			}
+			return s;
+		}
+
+		public static void WarmupAllShaders() { }
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
+
+		public Material(Shader shader) { this.shader = shader; }
+
+		public Material(Material source)
+		{
+			shader = source.shader;
+			color = source.color;
+			mainTexture = source.mainTexture;
+			mainTextureOffset = source.mainTextureOffset;
+			name = source.name;
+		}
+	}
+
+	public class Texture : Object
+	{
+		public virtual int width { get; set; }
+		public virtual int height { get; set; }
+	}
+
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+		}
+
+		public bool Resize(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+			return true;
+		}
+
+		public void Apply() { }
+	}
+
+	public class Sprite : Object
+	{
+		public Texture2D texture;
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+		{
+			return new Sprite { texture = texture };
+		}
+	}
+
+	// `material` gives this renderer its own copy of the shared material on first use, as Unity does.
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public bool receiveShadows = true;
+		public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
+		public Material sharedMaterial;
+		bool own;
+
+		public Material material {
+			get {
+				if (!own && sharedMaterial != null) {
+					sharedMaterial = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)" };
+				}
+				own = true;
+				return sharedMaterial;
+			}
+			set {
+				sharedMaterial = value;
+				own = true;
+			}
+		}
+
+		protected internal override void OnCloned(Object original)
+		{
+			base.OnCloned(original);
+			own = false;
+		}
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class TextMesh : Component
+	{
+		public string text = "";
+		public Color color = Color.white;
+	}
+	public class SkinnedMeshRenderer : Renderer { }
+	public class LineRenderer : Renderer { }
+}

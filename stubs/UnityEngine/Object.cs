@@ -48,7 +48,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Host.Clone(original, null, false, Vector3.zero, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Clone(original, null, true, position, rotation); }
-		public static Object Instantiate(Object original, Transform parent) { return Host.Clone(original, parent, false, Vector3.zero, Quaternion.identity); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
 

@@ -77,6 +77,16 @@ namespace Example
 			return b;
 		}
 
+		// one more persistent call on a button's onClick
+		public static Button Also(Button b, Object target, string method, object arg = null)
+		{
+			Click c = b.gameObject.AddComponent<Click>();
+			c.target = target;
+			c.method = method;
+			Click.SetArg(c, arg);
+			return b;
+		}
+
 		// sets a field, private ones too (serialized private fields of the scripts)
 		public static void Set(object target, string field, object value)
 		{
@@ -124,12 +134,6 @@ namespace Example
 			Sprite[] s = new Sprite[names.Length];
 			for (int i = 0; i < names.Length; i++) s[i] = Sprite(names[i]);
 			return s;
-		}
-
-		// a child's component by path under go (for wiring fields)
-		public static T Get<T>(GameObject go, string path) where T : Component
-		{
-			return go.transform.Find(path).GetComponent<T>();
 		}
 	}
 

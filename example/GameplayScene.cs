@@ -68,10 +68,12 @@ namespace Example
 			GameObject goat = BuildGoat(skins[0]);
 			GameObject hud = Canvas("Hud", "Hud");
 			joystick = Obj<EasyMobileJoystick>("Joystick", hud, "Joystick");
+			joystick.gameObject.AddComponent<JoyStickInsantiate>();
 			BuildTown(goat);
 			EventHandler events = BuildHud(hud, goat, skins);
 			RectTransform touchBox = Rect(Obj("TouchBox", hud));
 			touchBox.sizeDelta = new Vector2(Screen.width, Screen.height);
+			touchBox.position = V(Screen.width / 2, Screen.height / 2, 0);
 			BuildCamera(goat, touchBox);
 
 			GameObject preview = Canvas("PreviewCanvas");
@@ -101,7 +103,7 @@ namespace Example
 			Vector3 p; float yaw;
 			Spawn(0, out p, out yaw);
 			GameObject goat = At("Goat", null, p, yaw, "Player");
-			Body(goat);
+			Body(goat).drag = 1;
 			Box(goat, V(0.8f, 1.2f, 1.6f));
 			Animator anim = goat.AddComponent<Animator>();
 			anim.AddStateBehaviour("Jump", ScriptableObject.CreateInstance<PlayerJumpBehaviour>());
@@ -109,7 +111,8 @@ namespace Example
 			GameObject jetGoat = Obj("JetpackGoat", goat, null, false);
 			Look<SkinnedMeshRenderer>(Obj("JetpackGoatMesh", jetGoat), skin);
 			GameObject missile = Obj("Missile", goat, null, false);
-			missile.transform.localRotation = Quaternion.Euler(-45, 0, 0);
+			// the launch follows the missile's facing: nearly straight up, so the goat comes down in town
+			missile.transform.localRotation = Quaternion.Euler(-85, 0, 0);
 			Obj("SucideJacket", goat, null, false);
 			Transform slow = Obj("SlowMotionPoint", goat).transform;
 			slow.localPosition = V(3, 2, 4);
@@ -207,8 +210,8 @@ namespace Example
 			e.propertiesPanelButtons = new Button[skins.Length];
 			e.propertiesPanelGiftImages = new Image[skins.Length];
 			for (int i = 0; i < skins.Length; i++) {
-				e.propertiesPanelButtons[i] = Btn("btn_Skin" + i, e.propertiesPanel, e, "GoatTextures", i);
-				e.propertiesPanelGiftImages[i] = Img("SkinLock" + i, e.propertiesPanel);
+				e.propertiesPanelButtons[i] = Btn("btn_Skin" + (i + 1), e.propertiesPanel, e, "GoatTextures", i);
+				e.propertiesPanelGiftImages[i] = Img("SkinLock" + (i + 1), e.propertiesPanel);
 			}
 			e.propertiesPanelButton = Btn("btn_Properties", hud, e, "PropertiesPanelTransitionButton").gameObject;
 			e.questPanelButton = Btn("btn_Quests", hud, e, "QuestPanelTransitionButton").gameObject;

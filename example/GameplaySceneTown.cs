@@ -14,7 +14,7 @@ namespace Example
 		static readonly Vector3 People = V(-60, 0, -30), Parked = V(-40, 0, -30), Fuel = V(-20, 0, -30), Jetpack = V(0, 0, -30),
 			Rocket = V(20, 0, -30), Jacket = V(40, 0, -30), Tank = V(60, 0, -30), Jeep = V(-40, 0, -60), Tractor = V(-20, 0, -60),
 			Catapult = V(0, 0, -60), Ferris = V(20, 0, -60), Trampoline = V(40, 0, -60), Building = V(60, 0, -52), Slide = V(-60, 0, -60),
-			Traffic = V(-10, 0, -80), Train = V(0, 0, -110);
+			Traffic = V(-10, 0, -80), Train = V(-60, 0, -110);
 
 		// what each career level (GameManager.setMissionType order) previews, and the goat starts 8 m short of it
 		static readonly Vector3[] Targets = { People, Traffic, Jetpack, Fuel, Train, Rocket, Jeep, Catapult, Tractor, Jacket,
@@ -23,8 +23,9 @@ namespace Example
 		static void Spawn(int level, out Vector3 position, out float yaw)
 		{
 			Vector3 t = Targets[level];
-			if (t == Traffic) { position = V(10, 0, -72); yaw = 180; }
-			else if (t == Train) { position = V(0, 0, -102); yaw = 180; }
+			// on the road or the track, facing what comes along it
+			if (t == Traffic) { position = V(50, 0, -80); yaw = 270; }
+			else if (t == Train) { position = V(30, 0, -110); yaw = 270; }
 			else { position = t + V(0, 0, -8); yaw = 0; }
 		}
 
@@ -84,10 +85,10 @@ namespace Example
 		static void BuildTown(GameObject goat)
 		{
 			GameObject ground = At("Ground", null, V(0, 0, -40), 0, "ground");
-			Box(ground, V(200, 1, 160)).center = V(0, -0.5f, 0);
+			Box(ground, V(200, 20, 160)).center = V(0, -10, 0);
 			groundRenderer = Look<MeshRenderer>(ground, groundMaterial);
 			GameObject water = At("Water", null, V(0, 0, 70), 0, "water");
-			Box(water, V(200, 1, 60)).center = V(0, -0.5f, 0);
+			Box(water, V(200, 20, 60)).center = V(0, -10, 0);
 			Look<MeshRenderer>(water);
 			water.AddComponent<WaterSurfaceEffect>().waveSpeed = 0.1f;
 			GameObject probe = At("ReflectionProbe", null, V(0, -5, 0));
@@ -110,7 +111,7 @@ namespace Example
 			GameObject road = Path("RoadPath", V(-80, 0, -80), V(80, 0, -80), V(80, 0, -88), V(-80, 0, -88));
 			TrafficCar("TrafficCar1", Traffic, 90, road, 1);
 			TrafficCar("TrafficCar2", V(40, 0, -88), -90, road, 3);
-			GameObject track = Path("TrainTrack", V(-90, 0, -110), V(90, 0, -110), V(90, 0, -114), V(-90, 0, -114));
+			GameObject track = Path("TrainTrack", V(90, 0, -110), V(90, 0, -114), V(-90, 0, -114), V(-90, 0, -110));
 			GameObject train = At("Train", null, Train, 90, "Train");
 			Box(train, V(3, 3, 8));
 			Body(train, 50);
@@ -121,13 +122,16 @@ namespace Example
 			Vehicle("Jeep", Jeep);
 			Vehicle("Tractor", Tractor);
 			BuildRides(goat);
-			GameObject path = Path("HumanPath", V(-64, 0, -34), V(-56, 0, -34), V(-56, 0, -24), V(-64, 0, -24));
-			Pedestrian("MaleSimple", People, path);
-			Pedestrian("FemaleSimple", People + V(3, 0, 3), path);
+			// pedestrians pace the pavements north and south of their place
+			string[] walkers = { "MaleSimple", "FemaleSimple", "SaraSimple" };
+			for (int i = 0; i < walkers.Length; i++) {
+				Vector3 at = People + V(4 * i, 0, 0);
+				Pedestrian(walkers[i], at, Path("HumanPath" + (i + 1), at + V(0, 0, -4), at + V(0, 0, 4)));
+			}
 
 			// the performance zone follows the goat: cars and people inside it run
 			GameObject zone = At("PerformanceZone", null, goat.transform.position, 0, "PerformenceTrigger");
-			Box(zone, V(90, 100, 90), true).center = Vector3.zero;
+			Box(zone, V(160, 100, 160), true).center = Vector3.zero;
 			FollowPosition follow = goat.AddComponent<FollowPosition>();
 			follow.follow = true;
 			follow.Target = zone.transform;
@@ -204,7 +208,9 @@ namespace Example
 			GameObject ragdoll = At(name.Replace("Simple", "Ragdoll"), root, at, 0, "RagdollHuman", false);
 			GameObject hips = At("Hips", ragdoll, at, 0, "Ragdoll");
 			Box(hips, V(0.6f, 1.8f, 0.6f));
-			ragdoll.AddComponent<HumanRagdoll>().root = Body(hips, 3, true);
+			Rigidbody bones = Body(hips, 3, true);
+			bones.drag = 3;
+			ragdoll.AddComponent<HumanRagdoll>().root = bones;
 			toggle.prefabSimple = walker;
 			toggle.prefabRagdoll = ragdoll;
 		}
@@ -232,7 +238,6 @@ namespace Example
 			GameObject seat = At("Seat", wheel, Ferris + V(0, 2, 2), 0, "Seat");
 			Box(seat, V(1.5f, 0.3f, 1.5f));
 			Body(seat, 5, false, false);
-			Box(At("SeatBar", seat, Ferris + V(0, 2.3f, 2.7f)), V(1.5f, 0.6f, 0.1f));
 			GameObject entry = At("FerrisEntry", wheel, Ferris + V(0, 0, -2));
 			Box(entry, V(4, 2, 2), true);
 			ferrisTrigger = entry.AddComponent<FerrisTrigger>();

@@ -10,7 +10,7 @@ namespace Example
 		public static void Main()
 		{
 			string folder = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-			if (string.IsNullOrEmpty(folder)) folder = Path.Combine(Directory.GetCurrentDirectory(), "save");
+			if (string.IsNullOrEmpty(folder)) folder = Path.Combine(Path.GetTempPath(), "goat-save");
 			Boot.Start(folder);
 			string line;
 			while (!Host.QuitRequested && (line = Console.ReadLine()) != null) {

@@ -36,7 +36,7 @@ namespace Example
 			sb.AppendLine("coins: " + UserPrefs.totalCoins + "  score: " + UserPrefs.totalScore);
 			PlayerController goat = Object.FindObjectOfType<PlayerController>();
 			if (goat != null) sb.AppendLine("goat: " + goat.transform.position);
-			else if (Camera.main != null) {
+			else if (Camera.main != null && GameObject.FindWithTag("PlayerSelectionMenu") != null) {
 				// characters to click (the player selection's picker)
 				List<string> at = new List<string>();
 				foreach (GameObject p in GameObject.FindGameObjectsWithTag("Player")) {

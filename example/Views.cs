@@ -45,7 +45,8 @@ namespace Example
 			mode.lockImage = Img("Lock", free.gameObject);
 			mode.purchaseButton = Btn("btn_UnlockAll", root, mode, "onUnlockAllBtnClick").gameObject;
 			mode.restoreButton = Btn("btn_Restore", root, mode, "onRestoreBtnClick").gameObject;
-			Btn("btn_Store", root, typeof(MenuManager), "OpenStore");
+			// the store reopens the main menu when it closes (MenuManager.StartMenu), so the button hides this one
+			Also(Btn("btn_Store", root, typeof(MenuManager), "OpenStore"), root, "SetActive", false);
 			return root;
 		}
 
@@ -122,15 +123,9 @@ namespace Example
 			GameObject root = Canvas("BuyPopup", "BuyPopup");
 			BuyPopUpController c = Add<BuyPopUpController>(root);
 			c.buyText = Txt("txt_Buy", root, "Unlock this goat with coins?");
-			Button yes = Btn("btn_Yes", root);
-			Add<Click>(yes.gameObject);
-			Button no = Btn("btn_No", root);
-			Add<Click>(no.gameObject);
-			foreach (Button b in new[] { yes, no }) {
-				Click k = b.GetComponent<Click>();
-				k.target = c;
-				k.method = "onBtnClick";
-				k.objArg = b.gameObject;
+			foreach (string name in new[] { "btn_Yes", "btn_No" }) {
+				Button b = Btn(name, root);
+				Also(b, c, "onBtnClick", b.gameObject);
 			}
 			Btn("btn_BuyInApp", root, c, "purchasePackage");
 			return root;

@@ -91,6 +91,7 @@ namespace Example
 			GameObject rain = At("Rain", null, V(0, 20, 0));
 			rain.AddComponent<ParticleSystem>();
 			rain.AddComponent<RainPositionController>();
+			Obj("MissionObjective").AddComponent<MissionObjective>();
 			GameObject decorations = Obj("Decorations");
 			decorations.AddComponent<LowGraphics>();
 			GameObject[] trees = { At("Tree1", decorations, V(-90, 0, 30)), At("Tree2", decorations, V(90, 0, 30)) };

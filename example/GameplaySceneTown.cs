@@ -88,7 +88,8 @@ namespace Example
 			Box(ground, V(200, 20, 160)).center = V(0, -10, 0);
 			groundRenderer = Look<MeshRenderer>(ground, groundMaterial);
 			GameObject water = At("Water", null, V(0, 0, 70), 0, "water");
-			Box(water, V(200, 20, 60)).center = V(0, -10, 0);
+			// the surface is at 0; the goat swims on the bed 1.5 m below it (a low camera goes under water)
+			Box(water, V(200, 20, 60)).center = V(0, -11.5f, 0);
 			Look<MeshRenderer>(water);
 			water.AddComponent<WaterSurfaceEffect>().waveSpeed = 0.1f;
 			GameObject probe = At("ReflectionProbe", null, V(0, -5, 0));

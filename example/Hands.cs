@@ -7,7 +7,7 @@ namespace Example
 {
 	public static class Hands
 	{
-		const string Help = "actions: tap NAME | back | stick X Y | touch X Y [X2 Y2] | release | click X Y | wait SECONDS | show";
+		const string Help = "actions: tap NAME | back | stick X Y | touch X Y [X2 Y2] | release | click X Y | closead | wait SECONDS | show";
 
 		public static string Do(string line)
 		{
@@ -53,6 +53,9 @@ namespace Example
 				Host.SetMouse(p, false);
 				said = "clicked";
 				break;
+			case "closead":
+				UnityAdsHelper.closeNext = true;
+				return "the next ad will be closed before its end";
 			case "wait":
 				if (w.Length < 2) return Help;
 				Host.Run(F(w[1]));

@@ -49,13 +49,13 @@ namespace Example
 			Views.Referrer();
 
 			// the player selection camera (enabled in player selection) and the main menu's drifting camera
-			GameObject cam = At(Obj("Main Camera", null, "MainCamera"), 0f, 1f, -6f);
+			GameObject cam = At(Obj("Main Camera", null, "MainCamera"), 0f, 3f, -6f);
 			Add<Camera>(cam);
 			PlayerSelectionCamera orbit = Add<PlayerSelectionCamera>(cam);
 			orbit.positions = new Transform[3];
 			orbit.targets = new Transform[3];
 			for (int i = 0; i < 3; i++) {
-				orbit.positions[i] = At(Obj("CameraPosition" + (i + 1)), (i - 1) * 2f, 1f, -6f).transform;
+				orbit.positions[i] = At(Obj("CameraPosition" + (i + 1)), (i - 1) * 2f, 3f, -6f).transform;
 				orbit.targets[i] = At(Obj("CameraTarget" + (i + 1)), (i - 1) * 3f, 0f, 3f).transform;
 			}
 			GameObject menuCam = At(Obj("MenuCamera"), 0f, 2f, -10f);
@@ -70,9 +70,15 @@ namespace Example
 			Add<TranslateObject>(goat).enabled = false;
 			Add<MainMenuPlayerController>(goat);
 			Add<MenuPlayerController>(goat).runningEffect = Add<ParticleSystem>(Obj("RunningEffect", goat));
+			// it bleats while the player selection menu shows
+			Add<GoatSound>(goat);
+			// the whale swimming by, and the menu's boards sliding in (iTween)
+			Add<MainMenuWhaleController>(At(Obj("Whale"), 6f, -1f, 20f));
+			Add<AnimationDown>(At(Obj("TitleBoard"), 0f, 3f, 0f));
+			Add<AnimationRight>(At(Obj("SideBoard"), -2f, 1f, 0f));
 
-			// the characters the picker shows (Wolf_1..3, tapped through the camera) and their skin
-			GameObject players = Obj("MenuPlayers", null, "MenuPlayers");
+			// the characters the picker shows (Wolf_1..3, tapped through the camera, which looks down on the one in front) and their skin
+			GameObject players = At(Obj("MenuPlayers", null, "MenuPlayers"), 0f, 0f, 3f);
 			Add<SelectionMenuPlayerController>(players).fireBreath = Add<ParticleSystem>(Obj("FireBreath", players));
 			WolfSelectionScript picker = Add<WolfSelectionScript>(Obj("WolfSelection"));
 			picker.camViewPos = At(Obj("CamViewPos"), 0f, 0f, 3f);

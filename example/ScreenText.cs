@@ -45,12 +45,43 @@ namespace Example
 				}
 				if (at.Count > 0) sb.AppendLine("click to pick: " + string.Join(" ", at));
 			}
+			Sound(sb);
+			Look(sb);
 			if (Host.Drawn.Count > 0) {
 				List<string> drawn = new List<string>();
 				foreach (Texture t in Host.Drawn) drawn.Add(t != null ? t.name : "null");
 				sb.AppendLine("drawn: " + string.Join(" ", drawn));
 			}
 			return sb.ToString().TrimEnd();
+		}
+
+		// what is heard: the sources' clips, play and mute states, the last one-shot
+		static void Sound(StringBuilder sb)
+		{
+			SoundManager s = Object.FindObjectOfType<SoundManager>();
+			if (s == null) return;
+			sb.AppendLine("sound: effects" + Src(s.effectSource) + " last " + Name(s.effectSource.lastPlayed) + ", music" + Src(s.musicSource)
+				+ ", run " + Name(s.runSource.clip) + Src(s.runSource) + ", vehicle " + Name(s.vehicleSource.clip) + Src(s.vehicleSource));
+		}
+
+		static string Src(AudioSource a)
+		{
+			return (a.isPlaying ? " playing" : "") + (a.mute ? " (muted)" : "");
+		}
+
+		static string Name(Object o)
+		{
+			return o != null ? o.name : "-";
+		}
+
+		// the look of the device and the level: quality, ground texture, sun shadows, snow, bubbles
+		static void Look(StringBuilder sb)
+		{
+			SceneMaterialChanger look = Object.FindObjectOfType<SceneMaterialChanger>();
+			UnderWater under = Object.FindObjectOfType<UnderWater>();
+			if (look == null) return;
+			sb.AppendLine("look: quality " + QualitySettings.GetQualityLevel() + ", ground " + Name(look.ground_material.mainTexture) + ", sun shadows "
+				+ look.DirectionLight.shadows + (look.snowEffect.enabled ? ", snowing" : "") + (under != null && under.transform.GetChild(0).GetComponent<ParticleSystem>().isPlaying ? ", bubbles" : ""));
 		}
 
 		// a button's visible child images, e.g. {Lock,Stars:0.33}

@@ -37,7 +37,7 @@ public class CSharpFPS : MonoBehaviour {
         timeleft -= Time.deltaTime;
         // Adds each frame's instantaneous rate, scaled by timeScale; when paused at timeScale 0
         // this adds nothing, so the reading falls toward zero.
-        accum += Time.timeScale/Time.deltaTime;
+        accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
         ++frames;
              
         // Interval ended - update GUI text and start new interval

@@ -57,8 +57,7 @@ public class LevelFailListener : MonoBehaviour {
 		SingeltonBase<AdsManager>.Instance.ShowMopubAdOnLevelEnd ();
 		Time.timeScale = 1.0f;
 		Destroy (GameObject.FindWithTag ("LevelFail"));
-		// The HUD is destroyed too so the reloaded scene does not end up with two of them.
-		Destroy (GameObject.FindWithTag ("Hud"));
+		SingeltonBase<GameManager>.Instance.setMissionType ();
 		
 		SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.LOADING);
 		StartCoroutine(SingeltonBase<MenuManager>.Instance.LoadScene(1.0f));
@@ -143,6 +142,7 @@ public class LevelFailListener : MonoBehaviour {
 			}
 		} else {
 				UserPrefs.currentLevel+=1;
+				SingeltonBase<GameManager>.Instance.setMissionType ();
 				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.GAMEPLAY);
 				StartCoroutine (SingeltonBase<MenuManager>.Instance.LoadScene (0f));
 		}

@@ -33,6 +33,9 @@ namespace UnityStandardAssets.Vehicles.Car
 			}
 			speed = Mathf.MoveTowards(speed, 0f, handbrake * Braking * dt);
 			speed = Mathf.Clamp(speed, -ReverseSpeed, TopSpeed);
+			// the wheels push the body, so its drag (the game raises it to stop the car) holds the speed back
+			Rigidbody body = GetComponent<Rigidbody>();
+			if (body != null) speed *= 1f / (1f + body.drag * dt);
 			transform.Rotate(0f, Mathf.Clamp(steer, -1f, 1f) * TurnRate * Mathf.Clamp(speed / 10f, -1f, 1f) * dt, 0f);
 			transform.position += transform.forward * (speed * dt);
 		}

@@ -350,6 +350,7 @@ namespace UnityEngine
 			objects.RemoveAll(g => g.destroyed);
 			int first = objects.Count;
 			bool boot = Application.loadedLevel < 0;
+			RenderSettings.Init(); // each scene brings its own render settings (sky, fog)
 			building++;
 			try { scene.Value(); }
 			finally { building--; }

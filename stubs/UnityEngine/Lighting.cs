@@ -20,7 +20,7 @@ namespace UnityEngine
 		public static Color fogColor;
 		public static float fogDensity;
 		static RenderSettings() { Host.Resetting += Init; Init(); }
-		static void Init() { skybox = null; fog = false; fogColor = new Color(0.5f, 0.5f, 0.5f, 1f); fogDensity = 0.01f; }
+		internal static void Init() { skybox = null; fog = false; fogColor = new Color(0.5f, 0.5f, 0.5f, 1f); fogDensity = 0.01f; }
 	}
 
 	public static class QualitySettings

@@ -87,6 +87,15 @@ namespace Example
 			return b;
 		}
 
+		// the same, on the live singleton of that type
+		public static Button Also(Button b, System.Type singleton, string method)
+		{
+			Click c = b.gameObject.AddComponent<Click>();
+			c.singleton = singleton.AssemblyQualifiedName;
+			c.method = method;
+			return b;
+		}
+
 		// sets a field, private ones too (serialized private fields of the scripts)
 		public static void Set(object target, string field, object value)
 		{

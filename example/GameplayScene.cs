@@ -205,7 +205,7 @@ namespace Example
 				Txt("Description", q);
 				Txt("Count", q);
 				Txt("Reward", q);
-				Img("QuestCompletedImageSign", q);
+				Img("QuestCompletedImageSign", q).sprite = Sprite("Tick");
 			}
 			e.propertiesPanel = Obj("PropertiesPanel", hud);
 			e.propertiesPanelButtons = new Button[skins.Length];
@@ -286,7 +286,9 @@ namespace Example
 			radar.radarZoom = 1;
 			radar.radarXAdjustRatio = 4;
 			radar.radarYAdjustRatio = 20;
-			radar.radarMaxDistance = 60;
+			// blips of people 30 to 60 m away are pinned to the edge; the pause button moves the radar off screen
+			radar.radarMaxDistance = 30;
+			Also(pauseButton, radar, "Pause");
 
 			manager.AddComponent<ObjectsResetManager>();
 			ScoreEventManager score = manager.AddComponent<ScoreEventManager>();

@@ -25,6 +25,7 @@ namespace Example
 			Txt("Title", main, "Paused");
 			l.ObjectiveText = Txt("ObjectiveText", main);
 			l.btn_resume = Btn("btn_Resume", main, l, "OnResumeButtonClick");
+			Also(l.btn_resume, typeof(Radar), "Resume");
 			l.btn_restart = Btn("btn_Restart", main, l, "onRetryBtnClick");
 			l.btn_Home = Btn("btn_Home", main, l, "onHomeBtnClick");
 			Rect(l.btn_resume.gameObject);

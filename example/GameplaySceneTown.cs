@@ -87,11 +87,14 @@ namespace Example
 			GameObject ground = At("Ground", null, V(0, 0, -40), 0, "ground");
 			Box(ground, V(200, 20, 160)).center = V(0, -10, 0);
 			groundRenderer = Look<MeshRenderer>(ground, groundMaterial);
-			GameObject water = At("Water", null, V(0, 0, 70), 0, "water");
-			// the surface is at 0; the goat swims on the bed 1.5 m below it (a low camera goes under water)
-			Box(water, V(200, 20, 60)).center = V(0, -11.5f, 0);
+			// the surface is at 0; the goat swims on the bed 1.5 m below it (a low camera goes under water);
+			// the box is centred on its object, as CarWaterGroundSwitch sinks that centre 0.6 m while a car is in water
+			GameObject water = At("Water", null, V(0, -11.5f, 70), 0, "water");
+			Box(water, V(200, 20, 60)).center = Vector3.zero;
 			Look<MeshRenderer>(water);
 			water.AddComponent<WaterSurfaceEffect>().waveSpeed = 0.1f;
+			// a slipway north of the jeep: steps of 0.1 m down from the shore, so a car can drive out of the water
+			for (int i = 1; i <= 15; i++) Box(At("Slipway" + i, null, V(-40, -20, 40), 0, "ground"), V(10, 20 - 0.1f * i, 0.8f * i)).center = V(0, 10 - 0.05f * i, 0.4f * i);
 			GameObject probe = At("ReflectionProbe", null, V(0, -5, 0));
 			probe.AddComponent<ReflectionProbe>();
 			probe.AddComponent<RealtimeReflection>();
@@ -174,6 +177,7 @@ namespace Example
 			CarWaterGroundSwitch splash = v.AddComponent<CarWaterGroundSwitch>();
 			splash.p1 = Fx("SplashLeft", v);
 			splash.p2 = Fx("SplashRight", v);
+			splash.p1.playOnAwake = splash.p2.playOnAwake = false;
 			splash.enabled = false;
 			Box(At("DriveTrigger", v, at + V(0, 0, -1), 0, "DriveTrigger"), V(4, 2, 7), true);
 			GameObject bumper = At("Bumper", v, at + V(0, 0.3f, 2.2f), 0, "BehaveAsPlayer");

@@ -13,7 +13,7 @@ namespace Example
 			StringBuilder sb = new StringBuilder();
 			GameManager gm = Object.FindObjectOfType<GameManager>();
 			sb.Append("scene: " + Application.loadedLevelName + " (" + Application.loadedLevel + ")");
-			sb.AppendLine("  state: " + (gm != null ? gm.GetCurrentGameState().ToString() : "-"));
+			sb.AppendLine("  state: " + (gm != null ? gm.GetCurrentGameState().ToString() : "-") + (Time.timeScale != 1f ? "  time x" + Time.timeScale : ""));
 			List<Transform> roots = new List<Transform>();
 			foreach (Canvas c in Object.FindObjectsOfType<Canvas>()) {
 				if (!c.gameObject.activeInHierarchy) continue;
@@ -23,19 +23,24 @@ namespace Example
 			foreach (Transform r in roots) {
 				List<string> tags = new List<string>();
 				Tagged(r, tags);
-				List<string> texts = new List<string>(), buttons = new List<string>();
+				List<string> texts = new List<string>(), buttons = new List<string>(), pictures = new List<string>();
 				foreach (Text t in r.GetComponentsInChildren<Text>())
 					if (t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)) texts.Add("\"" + t.text.Replace("\n", " ") + "\"");
 				foreach (Button b in r.GetComponentsInChildren<Button>())
 					if (b.enabled && b.gameObject.activeInHierarchy) buttons.Add(b.name + (b.interactable ? "" : "(off)") + Marks(b.transform));
+				// pictures the game set (a sprite not named as its image), outside buttons
+				foreach (Image i in r.GetComponentsInChildren<Image>())
+					if (i.enabled && i.gameObject.activeInHierarchy && i.sprite != null && i.sprite.name != i.name && i.GetComponent<Button>() == null && (i.transform.parent == null || i.transform.parent.GetComponent<Button>() == null))
+						pictures.Add(i.transform.parent.name + "/" + i.name + "=" + i.sprite.name);
 				if (tags.Count + texts.Count + buttons.Count == 0) continue;
 				sb.AppendLine((tags.Count > 0 ? "[" + string.Join(" ", tags) + "] " : "") + r.name + ":");
 				if (texts.Count > 0) sb.AppendLine("  texts: " + string.Join(" ", texts));
 				if (buttons.Count > 0) sb.AppendLine("  buttons: " + string.Join(" ", buttons));
+				if (pictures.Count > 0) sb.AppendLine("  pictures: " + string.Join(" ", pictures));
 			}
 			sb.AppendLine("coins: " + UserPrefs.totalCoins + "  score: " + UserPrefs.totalScore);
 			PlayerController goat = Object.FindObjectOfType<PlayerController>();
-			if (goat != null) sb.AppendLine("goat: " + goat.transform.position);
+			if (goat != null) Goat(sb, goat);
 			else if (Camera.main != null && GameObject.FindWithTag("PlayerSelectionMenu") != null) {
 				// characters to click (the player selection's picker)
 				List<string> at = new List<string>();
@@ -49,10 +54,39 @@ namespace Example
 			Look(sb);
 			if (Host.Drawn.Count > 0) {
 				List<string> drawn = new List<string>();
-				foreach (Texture t in Host.Drawn) drawn.Add(t != null ? t.name : "null");
+				for (int i = 0; i < Host.Drawn.Count; i++) drawn.Add((Host.Drawn[i] != null ? Host.Drawn[i].name : "null") + "@" + (int)Host.DrawnAt[i].x + "," + (int)Host.DrawnAt[i].y);
 				sb.AppendLine("drawn: " + string.Join(" ", drawn));
 			}
 			return sb.ToString().TrimEnd();
+		}
+
+		// the goat: place, skin, what carries it, the camera's target; the car driven; the town's people, traffic, train and hidden objects
+		static void Goat(StringBuilder sb, PlayerController goat)
+		{
+			Transform g = goat.transform, cam = Camera.main != null ? Camera.main.transform : null;
+			VehicleCameraController car = cam != null ? cam.GetComponent<VehicleCameraController>() : null;
+			UnityStandardAssets.Utility.SmoothFollow follow = cam != null ? cam.GetComponent<UnityStandardAssets.Utility.SmoothFollow>() : null;
+			Transform target = car != null && car.enabled ? car.target : follow != null && follow.enabled ? follow.target : null;
+			sb.AppendLine("goat: " + g.position + " skin " + Name(goat.GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial) + (g.parent != null ? " on " + g.parent.name : "")
+				+ (target != null ? "; camera follows " + target.name : ""));
+			foreach (UserCarController u in Object.FindObjectsOfType<UserCarController>())
+				if (u.enabled) sb.AppendLine("car: " + u.name + " " + u.transform.position + " speed " + u.m_Car.CurrentSpeed.ToString("0.#") + (u.GetComponent<CarWaterGroundSwitch>().p1.isPlaying ? " splashing" : ""));
+			List<string> people = new List<string>(), cars = new List<string>(), hidden = new List<string>();
+			foreach (HumanAI h in Object.FindObjectsOfType<HumanAI>())
+				people.Add(h.name + " " + h.currentAnimation.ToString().ToLower() + (h.enabled ? "" : " asleep") + (h.GetComponentInChildren<Renderer>().enabled ? "" : " unseen") + At(h.transform));
+			foreach (HumanRagdoll h in Object.FindObjectsOfType<HumanRagdoll>()) people.Add(h.name + " fallen" + At(h.root.transform));
+			foreach (CarControllerCartoon c in Object.FindObjectsOfType<CarControllerCartoon>()) cars.Add(c.name + (c.isDead ? " wrecked" : c.enabled ? "" : " asleep") + At(c.transform));
+			TrainController train = Object.FindObjectOfType<TrainController>();
+			PerformanceOptimization far = Object.FindObjectOfType<PerformanceOptimization>();
+			if (far != null) foreach (GameObject o in far.allStaticObjects) if (o != null && !o.activeSelf) hidden.Add(o.name);
+			if (people.Count + cars.Count > 0 || train != null)
+				sb.AppendLine("town: people " + string.Join(", ", people) + "; cars " + string.Join(", ", cars) + (train != null ? "; train" + (train.enabled ? "" : " wrecked") + At(train.transform) : "")
+					+ (hidden.Count > 0 ? "; hidden " + string.Join(" ", hidden) : ""));
+		}
+
+		static string At(Transform t)
+		{
+			return " (" + (int)t.position.x + " " + (int)t.position.z + ")";
 		}
 
 		// what is heard: the sources' clips, play and mute states, the last one-shot

@@ -17,36 +17,23 @@ public class TownJobsTests
 		Play.Launch();
 		Play.Do("tap btn_FreeMode", "wait 3");
 		GameObject goat = GameObject.FindWithTag("Player");
-		goat.transform.position = new Vector3(-40, 0, -70);
+		Action dump = () => {
+			string t = "goat " + goat.transform.position + " |";
+			foreach (HumanAI h in GameObject.FindObjectsOfType<HumanAI>()) t += " " + h.name + " " + h.transform.position + " " + h.currentAnimation + (h.enabled ? "" : "(asleep)") + (h.GetComponentInChildren<SkinnedMeshRenderer>().enabled ? "" : "(unseen)");
+			foreach (HumanRagdoll h in GameObject.FindObjectsOfType<HumanRagdoll>()) t += " " + h.name + " " + h.transform.GetChild(0).position;
+			t += " |";
+			foreach (CarControllerCartoon c in GameObject.FindObjectsOfType<CarControllerCartoon>()) t += " " + c.name + " " + c.transform.position + (c.enabled ? "" : "(asleep)");
+			t += " | train " + GameObject.Find("Train").transform.position + " | trees " + (GameObject.Find("Tree1") != null) + (GameObject.Find("Tree2") != null);
+			P(t);
+		};
+		for (int i = 0; i < 4; i++) { dump(); Play.Do("wait 1"); }
+		goat.transform.position = new Vector3(-56, 0, -45);
 		goat.transform.rotation = Quaternion.Euler(0, 0, 0);
-		Play.Do("stick 0 1", "wait 0.5", "stick 0 0");
-		EventHandler e = EventHandler.Instance;
-		GameObject jeep = GameObject.Find("Jeep");
-		Camera cam = Camera.main;
-		P("drive btn " + e.carDriveButton.activeSelf + " carToDrive " + e.carToDrive + " goat " + goat.transform.position);
-		P(Play.Do("tap btn_Drive"));
-		for (int i = 0; i < 6; i++) {
-			P(i + " goat " + goat.transform.position + " parent " + goat.transform.parent + " jeep " + jeep.transform.position + " cam " + cam.transform.position + " vcc " + cam.GetComponent<VehicleCameraController>().enabled + " fade " + e.FadingImage.activeSelf + " ucc " + jeep.GetComponent<UserCarController>().enabled + " popup " + e.carPopup.activeSelf);
-			Play.Do("wait 0.5");
-		}
-		P(Play.Do("show"));
+		for (int i = 0; i < 6; i++) { dump(); Play.Do("wait 0.5"); }
 		Play.Do("stick 0 1");
-		for (int i = 0; i < 6; i++) {
-			P(i + " goat " + goat.transform.position + " jeep " + jeep.transform.position + " speed " + jeep.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().CurrentSpeed + " cam " + cam.transform.position + " popup " + e.carPopup.activeSelf);
-			Play.Do("wait 0.5");
-		}
-		Play.Do("stick 0 0");
-		for (int i = 0; i < 8; i++) {
-			P(i + " goat " + goat.transform.position + " jeep " + jeep.transform.position + " speed " + jeep.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().CurrentSpeed + " popup " + e.carPopup.activeSelf);
-			Play.Do("wait 1");
-		}
-		P(Play.Do("show"));
-		P(Play.Do("tap btn_ExitCar"));
-		for (int i = 0; i < 6; i++) {
-			P(i + " goat " + goat.transform.position + " parent " + goat.transform.parent + " jeep " + jeep.transform.position + " vcc " + cam.GetComponent<VehicleCameraController>().enabled + " ucc " + jeep.GetComponent<UserCarController>().enabled + " carToDrive " + e.carToDrive+ " kin " + goat.GetComponent<Rigidbody>().isKinematic);
-			Play.Do("wait 0.5");
-		}
-		P(Play.Do("show"));
+		for (int i = 0; i < 6; i++) { dump(); Play.Do("wait 0.25"); }
+		Play.Do("stick 1 0");
+		for (int i = 0; i < 6; i++) { dump(); Play.Do("wait 1"); }
 		Host.Log = Console.WriteLine;
 		File.WriteAllLines("/tmp/art-jtown/out.txt", outp);
 	}

@@ -1,4 +1,4 @@
-// Stand-in for Unity's immediate-mode GUI: DrawTexture records the texture in Host.Drawn for this frame.
+// Stand-in for Unity's immediate-mode GUI: DrawTexture records the texture and its place in Host.Drawn and Host.DrawnAt for this frame.
 namespace UnityEngine
 {
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -8,6 +8,7 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode = ScaleMode.StretchToFill)
 		{
 			Host.Drawn.Add(image);
+			Host.DrawnAt.Add(position);
 		}
 	}
 

@@ -11,6 +11,7 @@ namespace UnityEngine
 		public static Action<string> Log = Console.WriteLine;
 		public static bool QuitRequested;
 		public static List<Texture> Drawn = new List<Texture>();
+		public static List<Rect> DrawnAt = new List<Rect>();   // where each of Drawn was drawn
 		public static event Action Resetting;
 
 		const double Eps = 1e-6;
@@ -42,7 +43,7 @@ namespace UnityEngine
 			Time.Reset(); Input.Reset(); Random.Reset();
 			Application.loadedLevel = -1; Application.loadedLevelName = null;
 			QuitRequested = false;
-			Drawn.Clear();
+			Drawn.Clear(); DrawnAt.Clear();
 			if (Resetting != null) Resetting();
 		}
 
@@ -162,7 +163,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Input.BeginFrame();
-			Drawn.Clear();
+			Drawn.Clear(); DrawnAt.Clear();
 			double dt = Time.timeScale / 60.0;
 			Time.frameCount++;
 			Time.unscaledDelta = 1f / 60f;
@@ -199,6 +200,7 @@ namespace UnityEngine
 			Animator.StepAll(Time.delta);
 			UI.Graphic.StepAll(Time.delta, Time.unscaledDelta);
 			Each("LateUpdate");
+			Renderer.StepVisibility();
 			Each("OnGUI");
 			Flush(false);
 		}

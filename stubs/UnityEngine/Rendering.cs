@@ -1,4 +1,4 @@
-// Stand-in for Unity's renderers, materials, shaders, textures, sprites and text meshes: plain state, nothing is drawn.
+// Stand-in for Unity's renderers, materials, shaders, textures, sprites and text meshes: plain state, nothing is drawn; renderers get OnBecameVisible/OnBecameInvisible from the main camera's view.
 using System.Collections.Generic;
 
 namespace UnityEngine.Rendering
@@ -86,7 +86,20 @@ namespace UnityEngine
 		public bool receiveShadows = true;
 		public Rendering.ShadowCastingMode shadowCastingMode = Rendering.ShadowCastingMode.On;
 		public Material sharedMaterial;
-		bool own;
+		bool own, seen;
+
+		// OnBecameVisible / OnBecameInvisible when an enabled renderer enters or leaves the main camera's view (Host.Frame, before OnGUI)
+		internal static void StepVisibility()
+		{
+			Camera cam = Camera.main;
+			foreach (Renderer r in Physics.Components<Renderer>()) {
+				bool now = r.enabled && cam != null && cam.Sees(r.transform.position);
+				if (now != r.seen) {
+					r.seen = now;
+					r.gameObject.SendMessage(now ? "OnBecameVisible" : "OnBecameInvisible", null, SendMessageOptions.DontRequireReceiver);
+				}
+			}
+		}
 
 		public Material material {
 			get {
@@ -105,7 +118,7 @@ namespace UnityEngine
 		protected internal override void OnCloned(Object original)
 		{
 			base.OnCloned(original);
-			own = false;
+			own = seen = false;
 		}
 	}
 

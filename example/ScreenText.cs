@@ -25,9 +25,9 @@ namespace Example
 				Tagged(r, tags);
 				List<string> texts = new List<string>(), buttons = new List<string>(), pictures = new List<string>();
 				foreach (Text t in r.GetComponentsInChildren<Text>())
-					if (t.enabled && t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)) texts.Add("\"" + t.text.Replace("\n", " ") + "\"");
+					if (t.enabled && t.gameObject.activeInHierarchy && Seen(t) && !string.IsNullOrEmpty(t.text)) texts.Add("\"" + t.text.Replace("\n", " ") + "\"");
 				foreach (Button b in r.GetComponentsInChildren<Button>())
-					if (b.enabled && b.gameObject.activeInHierarchy) buttons.Add(b.name + (b.interactable ? "" : "(off)") + Marks(b.transform));
+					if (b.enabled && b.gameObject.activeInHierarchy && (b.GetComponent<Image>() == null || Seen(b.GetComponent<Image>()))) buttons.Add(b.name + (b.interactable ? "" : "(off)") + Marks(b.transform));
 				// pictures the game set (a sprite not named as its image), outside buttons
 				foreach (Image i in r.GetComponentsInChildren<Image>())
 					if (i.enabled && i.gameObject.activeInHierarchy && i.sprite != null && i.sprite.name != i.name && i.GetComponent<Button>() == null && (i.transform.parent == null || i.transform.parent.GetComponent<Button>() == null))
@@ -58,6 +58,13 @@ namespace Example
 				sb.AppendLine("drawn: " + string.Join(" ", drawn));
 			}
 			return sb.ToString().TrimEnd();
+		}
+
+		// faded out: its own fade or its canvas group's alpha at zero
+		static bool Seen(Graphic g)
+		{
+			CanvasGroup group = g.GetComponentInParent<CanvasGroup>();
+			return g.canvasRenderer.GetAlpha() > 0.01f && (group == null || group.alpha > 0.01f);
 		}
 
 		// the goat: place, skin, what carries it, the camera's target; the car driven; the town's people, traffic, train and hidden objects

@@ -9,7 +9,8 @@ public class LookJobsTests
 {
 	static void IntoPlay(int level)
 	{
-		Play.Do("tap btn_Career", "wait 1", "tap btn_Level" + level, "tap btn_Begin", "tap btn_Play", "wait 3", "tap btn_Skip", "wait 1");
+		Play.ToLevel(level);
+		Play.Do("tap btn_Skip", "wait 1");
 	}
 
 	// a launch on a device with these values, set as the fresh world starts (before the menu's device check reads them)

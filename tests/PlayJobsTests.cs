@@ -9,7 +9,6 @@ using Object = UnityEngine.Object;
 // Jobs 10-16: level start, goat control, smashing, cars and trains, level complete, level failed, pause.
 public class PlayJobsTests
 {
-	static GameObject Goat { get { return GameObject.FindWithTag("Player"); } }
 	static EventHandler Hud { get { return EventHandler.Instance; } }
 
 	// a career level from the menus up to its preview (levels below `unlocked` open)
@@ -17,19 +16,11 @@ public class PlayJobsTests
 	{
 		string folder = Play.Launch();
 		UserPrefs.unlockLevelsArrays[0] = unlocked;
-		Play.Do("tap btn_Career", "wait 1", "tap btn_Level" + level, "tap btn_Begin", "tap btn_Play", "wait 3");
+		Play.ToLevel(level);
 		return folder;
 	}
 
 	static void Skip() { Play.Do("tap btn_Skip", "wait 2"); }
-
-	// the goat put at a place and facing, then run forward for the given time
-	static void Run(float x, float z, float yaw, string seconds)
-	{
-		Goat.transform.position = new Vector3(x, 0, z);
-		Goat.transform.rotation = Quaternion.Euler(0, yaw, 0);
-		Play.Do("stick 0 1", "wait " + seconds, "stick 0 0");
-	}
 
 	static float Alpha(GameObject go) { return go.GetComponent<Image>().canvasRenderer.GetAlpha(); }
 	static GameManager.GameState State { get { return GameManager.Instance.GetCurrentGameState(); } }
@@ -38,7 +29,7 @@ public class PlayJobsTests
 	static void FinishWithAFence(int target)
 	{
 		Variables.currentMissionCount = target - 2;
-		Run(-64, -18, 0, "0.4");
+		Play.Walk(-64, -18, 0, 0.4f);
 		Play.Do("wait 6");
 	}
 
@@ -60,8 +51,8 @@ public class PlayJobsTests
 	{
 		Play.Launch();
 		Play.Do("tap btn_Career", "wait 1", "tap btn_Level1", "tap btn_Begin", "tap btn_Skin3", "tap btn_WatchVideo", "wait 1", "tap btn_Skin3", "tap btn_Play", "wait 3");
-		Assert.Equal(GameObject.Find("SpawnPoint0").transform.position, Goat.transform.position);
-		Assert.Equal("GoatSkin2", Goat.GetComponentInChildren<SkinnedMeshRenderer>().material.name);
+		Assert.Equal(GameObject.Find("SpawnPoint0").transform.position, Play.Goat.transform.position);
+		Assert.Equal("GoatSkin2", Play.Goat.GetComponentInChildren<SkinnedMeshRenderer>().material.name);
 		Assert.NotNull(GameObject.Find("LevelData1(Clone)"));
 		Assert.Equal("0/30", Refrences.Instance.targetCountText.text);
 		Transform target = LevelsPreview.Instance.previewTarget;
@@ -81,7 +72,7 @@ public class PlayJobsTests
 		// free mode: a random spawn point, no preview, no target bar
 		Play.Launch();
 		Play.Do("tap btn_FreeMode", "wait 3");
-		Assert.Contains(Goat.transform.position, Array.ConvertAll(GameObject.Find("PlayerSpawnPoints").GetComponentsInChildren<Transform>(), t => t.position));
+		Assert.Contains(Play.Goat.transform.position, Array.ConvertAll(GameObject.Find("PlayerSpawnPoints").GetComponentsInChildren<Transform>(), t => t.position));
 		Assert.Null(GameObject.Find("PreviewCanvas"));
 		Assert.False(Hud.targetCountPrefab.activeSelf);
 		Assert.True(Camera.main.GetComponent<SmoothFollow>().enabled);
@@ -92,7 +83,7 @@ public class PlayJobsTests
 	{
 		Career(1);
 		Skip();
-		Transform goat = Goat.transform;
+		Transform goat = Play.Goat.transform;
 		float z = goat.position.z;
 		Play.Do("stick 0 1", "wait 0.5");
 		float forward = goat.position.z - z;
@@ -125,11 +116,11 @@ public class PlayJobsTests
 	{
 		Career(1);
 		Skip();
-		Transform goat = Goat.transform;
-		PlayerController control = Goat.GetComponent<PlayerController>();
-		Animator anim = Goat.GetComponent<Animator>();
+		Transform goat = Play.Goat.transform;
+		PlayerController control = Play.Goat.GetComponent<PlayerController>();
+		Animator anim = Play.Goat.GetComponent<Animator>();
 		// the ladder up to the roof, then off its far edge
-		Goat.transform.position = new Vector3(60, 0, -61);
+		Play.Goat.transform.position = new Vector3(60, 0, -61);
 		Play.Do("stick 0 1", "wait 2.5");
 		Assert.True(goat.position.y > 7.9f, "" + goat.position);
 		Play.Do("wait 1");
@@ -138,7 +129,7 @@ public class PlayJobsTests
 		Assert.True(goat.position.y < 0.1f && goat.position.z > -40, "" + goat.position);
 
 		// the slide trigger hands the goat to the slide path
-		Run(-60, -64, 0, "0.3");
+		Play.Walk(-60, -64, 0, 0.3f);
 		Assert.False(control.isControl);
 		Play.Do("wait 7");
 		Assert.True(goat.position.x < -65 && goat.position.z > -47, "" + goat.position);
@@ -154,7 +145,7 @@ public class PlayJobsTests
 		// water slows the goat to swimming; touching land restores its speed
 		goat.position = new Vector3(0, 0, 30);
 		Play.Do("wait 1.5");
-		Run(0, 36, 0, "1.5");
+		Play.Walk(0, 36, 0, 1.5f);
 		Assert.Equal(2f, control.translateSpeed);
 		Assert.True(anim.GetFloat("Water") > 0.5f);
 		goat.rotation = Quaternion.Euler(0, 180, 0);
@@ -168,7 +159,7 @@ public class PlayJobsTests
 		Play.Launch();
 		Play.Do("tap btn_FreeMode", "wait 3");
 		GameObject pole = GameObject.Find("SignalPole");
-		Run(-40, -18, 0, "0.4");
+		Play.Walk(-40, -18, 0, 0.4f);
 		Assert.Equal("Untagged", pole.tag);
 		Assert.Equal(GameManager.SoundState.HITSOUND, GameManager.Instance.GetSoundState());
 		Assert.True(Hud.xpRewardPrefab.activeSelf);
@@ -193,7 +184,7 @@ public class PlayJobsTests
 		// fence, bowling pin, ball (nothing), trashcan, a walker hit at a run, the water tank
 		float[,] at = { { -64, -18 }, { -32, -18 }, { 16, -18 }, { 8, -18 }, { -60, -36 }, { 60, -33.5f } };
 		for (int i = 0; i < 6; i++) {
-			Run(at[i, 0], at[i, 1], 0, i == 4 ? "1.2" : "0.4");
+			Play.Walk(at[i, 0], at[i, 1], 0, i == 4 ? 1.2f : 0.4f);
 			Play.Do("wait 1");
 			paid[i] = Variables.currentMissionCount - before;
 			before = Variables.currentMissionCount;
@@ -214,7 +205,7 @@ public class PlayJobsTests
 		Assert.False(car.GetComponent<CarControllerCartoon>().enabled);
 		Assert.Equal(20, Variables.currentMissionCount);
 
-		Run(-40, -34, 0, "0.5");
+		Play.Walk(-40, -34, 0, 0.5f);
 		Assert.Equal("Untagged", parked.tag);
 		Assert.True(parked.transform.GetChild(0).GetComponent<MeshRenderer>().enabled);
 		Assert.Equal(35, Variables.currentMissionCount);
@@ -222,12 +213,12 @@ public class PlayJobsTests
 		// stand in the train's way, facing it
 		Play.Do("wait 1");
 		Transform t = train.transform;
-		Goat.transform.position = t.position + t.forward * 8;
-		Goat.transform.rotation = Quaternion.LookRotation(-t.forward);
+		Play.Goat.transform.position = t.position + t.forward * 8;
+		Play.Goat.transform.rotation = Quaternion.LookRotation(-t.forward);
 		Play.Do("wait 2");
 		Assert.Equal("Untagged", train.tag);
 		Assert.Equal(85, Variables.currentMissionCount);
-		Goat.transform.position = new Vector3(0, 0, -40);
+		Play.Goat.transform.position = new Vector3(0, 0, -40);
 
 		Play.Do("wait 57");
 		Assert.Equal("MovingCar", car.tag);
@@ -381,9 +372,9 @@ public class PlayJobsTests
 		string folder = Career(1);
 		Skip();
 		Play.Do("stick 0 1", "tap btn_Pause");
-		Vector3 at = Goat.transform.position;
+		Vector3 at = Play.Goat.transform.position;
 		Play.Do("wait 1");
-		Assert.Equal(at, Goat.transform.position);
+		Assert.Equal(at, Play.Goat.transform.position);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(GameManager.GameState.PAUSEMENU, State);
 		Assert.True(Muted("effectSource") && Muted("musicSource"));
@@ -395,7 +386,7 @@ public class PlayJobsTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(GameManager.GameState.GAMEPLAY, State);
 		Assert.Null(GameObject.FindWithTag("LevelExit"));
-		Assert.True(Goat.transform.position.z > at.z);
+		Assert.True(Play.Goat.transform.position.z > at.z);
 		Assert.True(Muted("effectSource") && !Muted("musicSource"));
 
 		Play.Do("stick 0 0", "tap btn_Pause", "tap btn_Home", "wait 1");

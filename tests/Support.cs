@@ -2,8 +2,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Reflection;
 using Example;
+using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -35,6 +37,22 @@ static class Play
 		ResetStatics();
 		Boot.Start(folder);
 		return folder;
+	}
+
+	public static GameObject Goat { get { return GameObject.FindWithTag("Player"); } }
+
+	// from the main menu through a career level's briefing and player selection to its preview
+	public static void ToLevel(int level)
+	{
+		Do("tap btn_Career", "wait 1", "tap btn_Level" + level, "tap btn_Begin", "tap btn_Play", "wait 3");
+	}
+
+	// the goat put at a place and facing, then walked forward with the stick for the given time
+	public static void Walk(float x, float z, float yaw, float seconds)
+	{
+		Goat.transform.position = new Vector3(x, 0, z);
+		Goat.transform.rotation = Quaternion.Euler(0, yaw, 0);
+		Do("stick 0 1", "wait " + seconds.ToString(CultureInfo.InvariantCulture), "stick 0 0");
 	}
 
 	public static string Do(params string[] lines)

@@ -9,7 +9,6 @@ using Object = UnityEngine.Object;
 // Jobs 17-23: quests, gifts, power-ups, driving, rides, town life, radar.
 public class TownJobsTests
 {
-	static GameObject Goat { get { return GameObject.FindWithTag("Player"); } }
 	static EventHandler Hud { get { return EventHandler.Instance; } }
 	static QuestSystem Quests { get { return QuestSystem.Instance; } }
 
@@ -31,16 +30,6 @@ public class TownJobsTests
 		Play.Do("wait " + seconds.ToString(CultureInfo.InvariantCulture));
 	}
 
-	// the goat put at a place and facing, then walked forward with the stick
-	static void Walk(float x, float z, float yaw, float seconds)
-	{
-		Goat.transform.position = new Vector3(x, 0, z);
-		Goat.transform.rotation = Quaternion.Euler(0, yaw, 0);
-		Play.Do("stick 0 1");
-		Wait(seconds);
-		Play.Do("stick 0 0");
-	}
-
 	static Image Sign(int quest)
 	{
 		return Quests.questTextGroupAllQuests.GetChild(quest).Find("QuestCompletedImageSign").GetComponent<Image>();
@@ -56,7 +45,7 @@ public class TownJobsTests
 	{
 		FreeMode();
 		QuestSystem.QuestData train = Quests.allQuests[7];
-		Walk(20, -110, 270, 0);
+		Play.Walk(20, -110, 270, 0);
 		Wait(4);
 		Assert.True(train.questCompleted && UserPrefs.QuestCount[7] && Sign(7).enabled);
 		Assert.False(Sign(6).enabled);
@@ -65,13 +54,13 @@ public class TownJobsTests
 		Wait(2);
 		Assert.True(Hud.questCompletedPopup.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.False(Goat.GetComponent<PlayerController>().isControl);
+		Assert.False(Play.Goat.GetComponent<PlayerController>().isControl);
 		Tap("btn_Quests");
 		Assert.Contains("Quest8/QuestCompletedImageSign=Tick", Play.Do("show"));
 		Tap("btn_QuestOk");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Hud.questCompletedPopup.activeSelf);
-		Assert.True(Goat.GetComponent<PlayerController>().isControl);
+		Assert.True(Play.Goat.GetComponent<PlayerController>().isControl);
 		Wait(3);
 		Assert.True(UserPrefs.totalScore >= 200);
 	}
@@ -104,37 +93,37 @@ public class TownJobsTests
 	public void Job19_PickupsStartTheJetpackTheMissileAndTheJacketWithTheirRewards()
 	{
 		FreeMode();
-		Walk(0, -33, 0, 0.3f);
+		Play.Walk(0, -33, 0, 0.3f);
 		Assert.True(Hud.jetPackGoat.activeSelf && !Hud.GoatRenderer.enabled);
 		Assert.Equal("20", Hud.sucideCountDown.text);
 		Assert.Null(GameObject.FindWithTag("JetpackBooster"));
 		Wait(3);
-		Assert.True(Goat.transform.position.y > 3);
+		Assert.True(Play.Goat.transform.position.y > 3);
 		Assert.Equal("17", Hud.sucideCountDown.text);
 		Wait(18);
 		Assert.False(Hud.jetPackGoat.activeSelf || Hud.boosterActive);
-		Assert.True(Goat.transform.position.y < 0.5f);
+		Assert.True(Play.Goat.transform.position.y < 0.5f);
 		Assert.True(Quests.allQuests[9].questCompleted);
 		Wait(2);
 		Tap("btn_QuestOk");
 
-		Walk(20, -33, 0, 0.3f);
+		Play.Walk(20, -33, 0, 0.3f);
 		Assert.True(Hud.Missile.activeSelf && Hud.boosterActive);
 		Wait(2);
-		Assert.True(Goat.transform.position.y > 10);
+		Assert.True(Play.Goat.transform.position.y > 10);
 		Wait(5);
 		Assert.False(Hud.Missile.activeSelf || Hud.boosterActive);
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
-		Assert.True(Goat.GetComponent<PlayerController>().isControl);
+		Assert.True(Play.Goat.GetComponent<PlayerController>().isControl);
 
 		// the jacket in its career level: near people and a parked car, it blasts them and pays the missile reward
 		Play.Launch();
 		UserPrefs.unlockLevelsArrays[0] = 10;
 		Play.Do("tap btn_Career", "wait 1", "tap btn_Level10", "tap btn_Begin", "tap btn_Play", "wait 3", "tap btn_Skip", "wait 2");
-		Walk(40, -33, 0, 0.3f);
+		Play.Walk(40, -33, 0, 0.3f);
 		Assert.True(Hud.sucideJacket.activeSelf);
 		Assert.Equal("10", Hud.sucideCountDown.text);
-		Goat.transform.position = new Vector3(-46, 0, -27);
+		Play.Goat.transform.position = new Vector3(-46, 0, -27);
 		int before = Variables.currentMissionCount;
 		Wait(8.5f);
 		Assert.Equal(0.7f, Time.timeScale);
@@ -156,13 +145,13 @@ public class TownJobsTests
 		CarController car = jeep.GetComponent<CarController>();
 		CarWaterGroundSwitch splash = jeep.GetComponent<CarWaterGroundSwitch>();
 		Camera cam = Camera.main;
-		Walk(-40, -70, 0, 0.5f);
+		Play.Walk(-40, -70, 0, 0.5f);
 		Assert.True(Hud.carDriveButton.activeSelf);
 		Tap("btn_Drive");
 		Assert.True(Hud.FadingImage.activeSelf);
 		Wait(1.2f);
-		Assert.Same(jeep.transform, Goat.transform.parent);
-		Assert.True(Goat.GetComponent<Rigidbody>().isKinematic && !Goat.GetComponent<BoxCollider>().enabled);
+		Assert.Same(jeep.transform, Play.Goat.transform.parent);
+		Assert.True(Play.Goat.GetComponent<Rigidbody>().isKinematic && !Play.Goat.GetComponent<BoxCollider>().enabled);
 		Assert.True(cam.GetComponent<VehicleCameraController>().enabled && !cam.GetComponent<SmoothFollow>().enabled);
 		Assert.Same(jeep.transform, cam.GetComponent<VehicleCameraController>().target);
 		Assert.True(jeep.GetComponent<UserCarController>().enabled && car.enabled && splash.enabled);
@@ -183,8 +172,8 @@ public class TownJobsTests
 
 		Tap("btn_ExitCar");
 		Wait(1.2f);
-		Assert.Null(Goat.transform.parent);
-		Assert.True(!Goat.GetComponent<Rigidbody>().isKinematic && Goat.GetComponent<BoxCollider>().enabled);
+		Assert.Null(Play.Goat.transform.parent);
+		Assert.True(!Play.Goat.GetComponent<Rigidbody>().isKinematic && Play.Goat.GetComponent<BoxCollider>().enabled);
 		Assert.True(cam.GetComponent<SmoothFollow>().enabled && !cam.GetComponent<VehicleCameraController>().enabled);
 		Assert.False(jeep.GetComponent<UserCarController>().enabled || car.enabled || splash.enabled);
 		Assert.False(SoundManager.Instance.vehicleSource.isPlaying);
@@ -196,48 +185,48 @@ public class TownJobsTests
 	public void Job21_CatapultTrampolineCarriedPedestrianAndFerrisSeat()
 	{
 		FreeMode();
-		Walk(0, -68, 0, 0.5f);
+		Play.Walk(0, -68, 0, 0.5f);
 		Assert.True(Hud.throwButton.activeSelf);
 		Tap("btn_Throw");
 		Wait(1.1f);
-		Assert.True(Vector3.Distance(new Vector3(0, 2, -59), Goat.transform.position) < 0.3f);
-		Assert.Equal("CatapultArm", Goat.transform.parent.name);
+		Assert.True(Vector3.Distance(new Vector3(0, 2, -59), Play.Goat.transform.position) < 0.3f);
+		Assert.Equal("CatapultArm", Play.Goat.transform.parent.name);
 		Wait(2.5f);
-		Assert.Null(Goat.transform.parent);
-		Assert.True(Goat.GetComponent<PlayerController>().playerThrown);
+		Assert.Null(Play.Goat.transform.parent);
+		Assert.True(Play.Goat.GetComponent<PlayerController>().playerThrown);
 		Wait(3);
 		Assert.Equal(1, Quests.allQuests[8].targetCount);
-		Assert.True(Goat.GetComponent<PlayerController>().isControl && !Hud.boosterActive);
-		Assert.True(Goat.transform.position.z > -50);
+		Assert.True(Play.Goat.GetComponent<PlayerController>().isControl && !Hud.boosterActive);
+		Assert.True(Play.Goat.transform.position.z > -50);
 
-		PlayerController control = Goat.GetComponent<PlayerController>();
-		Walk(40, -64, 0, 0.5f);
+		PlayerController control = Play.Goat.GetComponent<PlayerController>();
+		Play.Walk(40, -64, 0, 0.5f);
 		Assert.True(control.trampolineMode && control.trampolineForceFactor > 2);
 
 		Transform walker = GameObject.Find("MaleSimple").transform;
-		Walk(walker.position.x, walker.position.z - 3, 0, 0.6f);
+		Play.Walk(walker.position.x, walker.position.z - 3, 0, 0.6f);
 		Play.Do("wait 0.3");
 		Assert.Null(GameObject.Find("MaleSimple"));
 		Assert.True(Hud.AttachHumanButton.activeSelf);
 		Tap("btn_AttachHuman");
 		Rigidbody hips = GameObject.Find("MaleRagdoll").GetComponent<HumanRagdoll>().root;
-		Assert.Same(hips, Goat.GetComponent<CharacterJoint>().connectedBody);
+		Assert.Same(hips, Play.Goat.GetComponent<CharacterJoint>().connectedBody);
 		Assert.True(Hud.DeattachHumanButton.activeSelf && Hud.boosterActive);
 		Play.Do("stick 0 1", "wait 1", "stick 0 0");
-		Assert.True(Vector3.Distance(hips.transform.position, Goat.transform.position) < 3);
+		Assert.True(Vector3.Distance(hips.transform.position, Play.Goat.transform.position) < 3);
 		Tap("btn_DetachHuman");
-		Assert.Null(Goat.GetComponent<CharacterJoint>());
+		Assert.Null(Play.Goat.GetComponent<CharacterJoint>());
 		Vector3 left = hips.transform.position;
 		Play.Do("stick 0 1", "wait 1", "stick 0 0");
 		Assert.True(Vector3.Distance(left, hips.transform.position) < 0.5f && !Hud.boosterActive);
 
-		Walk(20, -66, 0, 0.3f);
+		Play.Walk(20, -66, 0, 0.3f);
 		Assert.True(Hud.ferrisButton.activeSelf);
 		Tap("btn_Ferris");
 		Wait(1.1f);
 		Transform seat = GameObject.Find("Seat").transform;
-		Assert.Same(seat, Goat.transform.parent);
-		Assert.True(Vector3.Distance(seat.position, Goat.transform.position) < 0.3f);
+		Assert.Same(seat, Play.Goat.transform.parent);
+		Assert.True(Vector3.Distance(seat.position, Play.Goat.transform.position) < 0.3f);
 		Assert.Equal(Vector3.zero, Find<Transform>("Spinner").eulerAngles);
 		Wait(1);
 		Assert.True(Find<FerrisRotator>("Spinner").enabled && !seat.GetComponent<Rigidbody>().isKinematic);
@@ -256,7 +245,7 @@ public class TownJobsTests
 		Wait(1);
 		Assert.True(Vector3.Distance(carAt, car.position) > 4 && Vector3.Distance(trainAt, train.position) > 11);
 
-		Walk(-56, -45, 0, 0);
+		Play.Walk(-56, -45, 0, 0);
 		Wait(0.5f);
 		Assert.True(male.enabled && male.GetComponent<NavMeshAgent>().enabled);
 		Assert.False(car.GetComponent<CarControllerCartoon>().enabled);
@@ -271,7 +260,7 @@ public class TownJobsTests
 		Assert.Single(Object.FindObjectsOfType<HumanRagdoll>());
 		Assert.Equal(2, Object.FindObjectsOfType<HumanAI>().Length);
 
-		Walk(-75, 10, 0, 0);
+		Play.Walk(-75, 10, 0, 0);
 		Wait(0.1f);
 		Assert.True(GameObject.Find("Tree1") && !GameObject.Find("Tree2"));
 	}
@@ -281,21 +270,21 @@ public class TownJobsTests
 	{
 		FreeMode();
 		Assert.Equal(new[] { "RadarBG", "BlipPlayer", "BlipFOV" }, Drawn());
-		Walk(-56, -22, 180, 0);
+		Play.Walk(-56, -22, 180, 0);
 		Wait(0.1f);
 		Assert.Equal(new[] { "RadarBG", "BlipPlayer", "BlipFOV", "BlipHuman", "BlipHuman", "BlipHuman" }, Drawn());
 		Rect bg = Host.DrawnAt[0];
 		float scale = bg.height / 183f;
 		Vector2 centre = new Vector2(bg.x + bg.width / 2.22f, bg.y + bg.height / 2.22f);
 		Transform male = GameObject.Find("MaleSimple").transform;
-		float near = Vector3.Distance(male.position, Goat.transform.position);
+		float near = Vector3.Distance(male.position, Play.Goat.transform.position);
 		Assert.Equal(near * scale, (At(3) - centre).magnitude, 1);
 		// beyond 30 m a person is pinned to the edge; beyond 60 m it is not drawn
-		Walk(-56, 10, 180, 0);
+		Play.Walk(-56, 10, 180, 0);
 		Wait(0.1f);
 		Assert.Equal(6, Drawn().Length);
 		for (int i = 3; i < 6; i++) Assert.Equal(30 * scale, (At(i) - centre).magnitude, 1);
-		Walk(-56, 40, 180, 0);
+		Play.Walk(-56, 40, 180, 0);
 		Wait(0.1f);
 		Assert.Equal(3, Drawn().Length);
 
@@ -360,12 +349,12 @@ public class TownJobsTests
 	public void WhileABoosterIsOnNoGiftPickupOrDriveIsOffered()
 	{
 		FreeMode();
-		Walk(40, -33, 0, 0.3f);
+		Play.Walk(40, -33, 0, 0.3f);
 		Assert.True(Hud.sucideJacket.activeSelf && Hud.boosterActive);
-		Walk(20, -33, 0, 0.3f);
+		Play.Walk(20, -33, 0, 0.3f);
 		Assert.False(Hud.Missile.activeSelf);
 		Assert.NotNull(GameObject.FindWithTag("RocketBooster"));
-		Walk(-40, -70, 0, 0.5f);
+		Play.Walk(-40, -70, 0, 0.5f);
 		Assert.False(Hud.carDriveButton.activeSelf);
 		Wait(6);
 		Assert.False(Hud.giftButton.activeSelf);
@@ -378,25 +367,25 @@ public class TownJobsTests
 	{
 		FreeMode();
 		GameObject tractor = GameObject.Find("Tractor");
-		Walk(-20, -70, 0, 0.5f);
+		Play.Walk(-20, -70, 0, 0.5f);
 		Assert.True(Hud.carDriveButton.activeSelf);
 		Assert.Same(tractor, Hud.carToDrive);
-		Walk(-20, -65, 180, 0.3f);
+		Play.Walk(-20, -65, 180, 0.3f);
 		Assert.False(Hud.carDriveButton.activeSelf);
-		Walk(-20, -70, 0, 0.5f);
+		Play.Walk(-20, -70, 0, 0.5f);
 		Tap("btn_Drive");
-		Assert.False(Goat.GetComponent<PlayerController>().isControl);
+		Assert.False(Play.Goat.GetComponent<PlayerController>().isControl);
 		Wait(1.2f);
 		Assert.True(Hud.DrivingTractor && !Hud.DrivingJeep && Hud.boosterActive);
-		Assert.Equal(new Vector3(0, 1.84f, -0.465f), Goat.transform.localPosition);
+		Assert.Equal(new Vector3(0, 1.84f, -0.465f), Play.Goat.transform.localPosition);
 		Assert.Equal("tractor", SoundManager.Instance.vehicleSource.clip.name);
 		Tap("btn_ExitCar");
 		Assert.False(Hud.DrivingTractor);
-		Assert.True(Goat.GetComponent<PlayerController>().isControl);
-		Vector3 seat = Goat.transform.position;
+		Assert.True(Play.Goat.GetComponent<PlayerController>().isControl);
+		Vector3 seat = Play.Goat.transform.position;
 		Wait(1.2f);
-		Assert.Null(Goat.transform.parent);
-		Assert.Equal(seat.z - 5, Goat.transform.position.z, 1);
+		Assert.Null(Play.Goat.transform.parent);
+		Assert.Equal(seat.z - 5, Play.Goat.transform.position.z, 1);
 		Assert.False(Hud.boosterActive || tractor.GetComponent<UserCarController>().enabled);
 		Assert.True(tractor.GetComponent<BoxCollider>().enabled && Hud.AttackButton.activeSelf);
 		Assert.Null(Hud.carToDrive);
@@ -406,7 +395,7 @@ public class TownJobsTests
 	public void TrafficTheTrainAndWalkersFollowTheirPathsRoundTheLoop()
 	{
 		FreeMode();
-		Walk(-60, -60, 0, 0);
+		Play.Walk(-60, -60, 0, 0);
 		CarControllerCartoon car = Find<CarControllerCartoon>("TrafficCar2");
 		TrainController train = Find<TrainController>("Train");
 		Transform walker = GameObject.Find("MaleSimple").transform;

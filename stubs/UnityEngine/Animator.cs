@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator: keeps parameters; a trigger (or Play) runs the state of that name once, then back to Idle.
+// Stand-in for Unity's Animator: keeps parameters; a trigger runs the state of that name once, then back to Idle.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -25,13 +25,10 @@ namespace UnityEngine
 		public float speed = 1f;
 		Dictionary<string, float> floats = new Dictionary<string, float>();
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		Dictionary<string, float> lengths = new Dictionary<string, float>();
 		Dictionary<string, List<StateMachineBehaviour>> behaviours = new Dictionary<string, List<StateMachineBehaviour>>();
 		string state = Default;
 		string pending;
 		float time;
-
-		public void SetStateLength(string stateName, float seconds) { lengths[stateName] = seconds; }
 
 		public void AddStateBehaviour(string stateName, StateMachineBehaviour behaviour)
 		{
@@ -42,7 +39,6 @@ namespace UnityEngine
 		}
 
 		public void SetTrigger(string name) { pending = name; }
-		public void Play(string stateName) { pending = stateName; }
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
@@ -55,7 +51,6 @@ namespace UnityEngine
 			if (layerIndex != 0) {
 				return false;
 			}
-			foreach (string s in lengths.Keys) if (StringToHash(s) == stateID) return true;
 			foreach (string s in behaviours.Keys) if (StringToHash(s) == stateID) return true;
 			return StringToHash(Default) == stateID;
 		}
@@ -72,12 +67,6 @@ namespace UnityEngine
 				h = (h ^ c) * 16777619;
 			}
 			return (int)h;
-		}
-
-		float Length(string s)
-		{
-			float v;
-			return lengths.TryGetValue(s, out v) ? v : 1f;
 		}
 
 		void Enter(string s)
@@ -108,7 +97,7 @@ namespace UnityEngine
 		{
 			if (state != Default) {
 				time += dt * speed;
-				if (time >= Length(state)) {
+				if (time >= 1f) {
 					Enter(Default);
 				}
 			}
@@ -124,7 +113,6 @@ namespace UnityEngine
 			base.OnCloned(original);
 			floats = new Dictionary<string, float>(floats);
 			bools = new Dictionary<string, bool>(bools);
-			lengths = new Dictionary<string, float>(lengths);
 			behaviours = new Dictionary<string, List<StateMachineBehaviour>>(behaviours);
 		}
 

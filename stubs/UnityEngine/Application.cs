@@ -15,9 +15,7 @@ namespace UnityEngine
 			get { Directory.CreateDirectory(dataPath); return dataPath; }
 			set { dataPath = value; }
 		}
-		public static void LoadLevel(int index) { Host.LoadScene(Host.SceneName(index)); }
 		public static void LoadLevel(string name) { Host.LoadScene(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Host.LoadSceneAsync(Host.SceneName(index)); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Host.LoadSceneAsync(name); }
 		public static void Quit() { Host.QuitRequested = true; }
 	}
@@ -25,7 +23,6 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static Object Load(string path) { return Host.Asset(path); }
-		public static Object Load(string path, Type type) { Object o = Host.Asset(path); return type.IsInstanceOfType(o) ? o : null; }
 		public static T Load<T>(string path) where T : Object { return Host.Asset(path) as T; }
 	}
 

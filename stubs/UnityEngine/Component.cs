@@ -10,17 +10,10 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public bool CompareTag(string t) { return gameObject.tag == t; }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
 		// Called on each component copy after Instantiate; components holding mutable collections copy them here.
 		protected internal virtual void OnCloned(Object original) { }
 	}
@@ -38,7 +31,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour) Host.Sync((MonoBehaviour)this);
 			}
 		}
-		public bool isActiveAndEnabled { get { return on && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -46,15 +38,8 @@ namespace UnityEngine
 		internal bool awoken, started, running;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return Host.StartCoroutine(this, Host.Call(this, methodName) as IEnumerator); }
-		public void StopCoroutine(IEnumerator routine) { Host.StopCoroutines(this, routine); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() { Host.StopCoroutines(this, null); }
 		public void Invoke(string methodName, float time) { Host.AddTimer(this, methodName, time, 0); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddTimer(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Host.CancelTimers(this, null); }
-		public void CancelInvoke(string methodName) { Host.CancelTimers(this, methodName); }
-		public bool IsInvoking(string methodName) { return Host.HasTimer(this, methodName); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

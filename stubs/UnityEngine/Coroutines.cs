@@ -28,7 +28,5 @@ namespace UnityEngine
 		internal string scene;
 		internal int frame;
 		internal bool done;
-		public bool isDone { get { return done; } }
-		public float progress { get { return done ? 1f : 0f; } }
 	}
 }

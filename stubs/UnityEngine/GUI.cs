@@ -1,7 +1,7 @@
 // Stand-in for Unity's immediate-mode GUI: DrawTexture records the texture and its place in Host.Drawn and Host.DrawnAt for this frame.
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill, ScaleToFit }
 
 	public static class GUI
 	{
@@ -14,7 +14,5 @@ namespace UnityEngine
 
 	public class GUITexture : Behaviour
 	{
-		public Texture texture;
-		public Color color;
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's GameObject: name, tag, layer, active state, components, finding by name and tag, messages.
+// Stand-in for Unity's GameObject: name, tag, active state, components, finding by name and tag, messages.
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal bool asset, asleep, kept;
 		bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -21,10 +20,6 @@ namespace UnityEngine
 			tr = new Transform();
 			tr.gameObject = this;
 			components.Add(tr);
-		}
-		public GameObject(string name, params Type[] types) : this(name)
-		{
-			foreach (Type t in types) AddComponent(t);
 		}
 
 		public Transform transform { get { return tr; } }
@@ -106,15 +101,10 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
-			bool received = false;
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && c.IsAlive) received |= Host.Send((MonoBehaviour)c, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+				if (c is MonoBehaviour && c.IsAlive) Host.Send((MonoBehaviour)c, methodName, value);
 		}
 
 		public static GameObject Find(string name)

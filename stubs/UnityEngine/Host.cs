@@ -69,14 +69,6 @@ namespace UnityEngine
 				return live;
 			}
 		}
-		internal static IEnumerable<T> LiveComponents<T>()
-		{
-			List<T> found = new List<T>();
-			foreach (GameObject go in objects)
-				if (!go.asset && !go.destroyed)
-					foreach (Component c in go.components) if (c is T) found.Add((T)(object)c);
-			return found;
-		}
 		static List<MonoBehaviour> Behaviours()
 		{
 			List<MonoBehaviour> found = new List<MonoBehaviour>();
@@ -106,7 +98,7 @@ namespace UnityEngine
 			bool run = b.awoken && b.enabled && go.activeInHierarchy;
 			if (run && !b.running) { b.running = true; Message(b, "OnEnable"); }
 			else if (!run && b.running) { b.running = false; Message(b, "OnDisable"); }
-			if (!go.activeInHierarchy) StopCoroutines(b, null);
+			if (!go.activeInHierarchy) StopCoroutines(b);
 		}
 		static void Wake(List<GameObject> list)
 		{
@@ -141,13 +133,12 @@ namespace UnityEngine
 			return Invoke(b, m, null);
 		}
 		static void Message(MonoBehaviour b, string name) { Send(b, name, null); }
-		internal static bool Send(MonoBehaviour b, string name, object arg)
+		internal static void Send(MonoBehaviour b, string name, object arg)
 		{
 			MethodInfo m = Method(b.GetType(), name);
-			if (m == null) return false;
+			if (m == null) return;
 			IEnumerator routine = Invoke(b, m, arg) as IEnumerator;
 			if (routine != null) StartCoroutine(b, routine);
-			return true;
 		}
 		static void Each(string name)
 		{
@@ -169,7 +160,6 @@ namespace UnityEngine
 			Time.unscaledDelta = 1f / 60f;
 			Time.delta = (float)dt;
 			Time.now += dt;
-			Time.real += 1.0 / 60.0;
 			Flush(true);
 			foreach (MonoBehaviour b in Behaviours())
 				if (b.running && !b.started && !b.destroyed) { b.started = true; Message(b, "Start"); }
@@ -219,10 +209,10 @@ namespace UnityEngine
 			Step(c);
 			return c;
 		}
-		internal static void StopCoroutines(MonoBehaviour b, IEnumerator routine)
+		internal static void StopCoroutines(MonoBehaviour b)
 		{
 			foreach (Coroutine c in coroutines)
-				if (c.owner == b && (routine == null || c.routine == routine)) c.done = true;
+				if (c.owner == b) c.done = true;
 		}
 		static bool Alive(Coroutine c)
 		{
@@ -261,15 +251,6 @@ namespace UnityEngine
 		internal static void AddTimer(MonoBehaviour b, string method, float time, float rate)
 		{
 			timers.Add(new Timer { owner = b, method = method, due = Time.now + time, rate = rate });
-		}
-		internal static void CancelTimers(MonoBehaviour b, string method)
-		{
-			foreach (Timer t in timers) if (t.owner == b && (method == null || t.method == method)) t.off = true;
-		}
-		internal static bool HasTimer(MonoBehaviour b, string method)
-		{
-			foreach (Timer t in timers) if (!t.off && t.owner == b && t.method == method) return true;
-			return false;
 		}
 		static void RunTimers()
 		{
@@ -333,11 +314,6 @@ namespace UnityEngine
 		{
 			scenes[name] = new KeyValuePair<int, Action>(buildIndex, build);
 		}
-		internal static string SceneName(int index)
-		{
-			foreach (KeyValuePair<string, KeyValuePair<int, Action>> s in scenes) if (s.Value.Key == index) return s.Key;
-			return "#" + index;
-		}
 		internal static void LoadScene(string name)
 		{
 			KeyValuePair<int, Action> scene;
@@ -398,7 +374,7 @@ namespace UnityEngine
 			if (src == null)
 			{
 				Object copy = original.CloneRaw();
-				copy.NewId();
+				copy.destroyed = false;
 				return copy;
 			}
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -429,7 +405,7 @@ namespace UnityEngine
 		static void CloneTree(GameObject src, Dictionary<Object, Object> map, List<GameObject> made)
 		{
 			GameObject go = (GameObject)src.CloneRaw();
-			go.NewId();
+			go.destroyed = false;
 			go.kept = false;
 			go.components = new List<Component>();
 			Register(go);
@@ -438,7 +414,7 @@ namespace UnityEngine
 			foreach (Component c in src.components)
 			{
 				Component copy = (Component)c.CloneRaw();
-				copy.NewId();
+				copy.destroyed = false;
 				map[c] = copy;
 				go.components.Add(copy);
 			}

@@ -3,21 +3,20 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, RightShift = 303 }
+	public enum KeyCode { Escape = 27, Space = 32, RightShift = 303 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
 	public static class Input
 	{
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), now = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		// Touch and mouse states are queued, one applied per frame, so a tap set and lifted before a frame is still seen.
 		static readonly Queue<Vector2[]> touchQueue = new Queue<Vector2[]>();
@@ -31,8 +30,8 @@ namespace UnityEngine
 		{
 			if (isHeld && held.Add(key)) {
 				pressed.Add(key);
-			} else if (!isHeld && held.Remove(key)) {
-				released.Add(key);
+			} else if (!isHeld) {
+				held.Remove(key);
 			}
 		}
 
@@ -43,18 +42,7 @@ namespace UnityEngine
 		internal static void BeginFrame()
 		{
 			down.Clear();
-			up.Clear();
 			down.UnionWith(pressed);
-			foreach (KeyCode k in released) {
-				if (!pressed.Contains(k)) {
-					up.Add(k);
-				}
-			}
-			now.Clear();
-			now.UnionWith(held);
-			now.UnionWith(pressed);
-			// A key pressed and released before this frame reads held now and released next frame.
-			released.IntersectWith(pressed);
 			pressed.Clear();
 
 			Vector2[] next = touchQueue.Count > 0 ? touchQueue.Dequeue() : fingers;
@@ -63,7 +51,7 @@ namespace UnityEngine
 				bool had = i < fingers.Length;
 				Vector2 delta = had ? next[i] - fingers[i] : Vector2.zero;
 				TouchPhase phase = !had ? TouchPhase.Began : delta.sqrMagnitude > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
-				list.Add(new Touch { position = next[i], deltaPosition = delta, phase = phase });
+				list.Add(new Touch { position = next[i], phase = phase });
 			}
 			for (int i = next.Length; i < touches.Length; i++) {
 				if (touches[i].phase != TouchPhase.Ended) {
@@ -81,7 +69,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			held.Clear(); pressed.Clear(); released.Clear(); down.Clear(); up.Clear(); now.Clear();
+			held.Clear(); pressed.Clear(); down.Clear();
 			axes.Clear();
 			touchQueue.Clear();
 			mouseQueue.Clear();
@@ -91,15 +79,11 @@ namespace UnityEngine
 			mouseHeld = mouseWas = false;
 		}
 
-		public static bool GetKey(KeyCode key) { return now.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static float GetAxis(string axisName) { float v; axes.TryGetValue(axisName, out v); return v; }
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static Vector3 mousePosition { get { return mouse; } }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseHeld && !mouseWas; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseHeld && mouseWas; }
 	}
 }

@@ -4,19 +4,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+	public enum HideFlags { DontSave = 52, HideAndDontSave = 61 }
+	public enum SendMessageOptions { DontRequireReceiver = 1 }
 
 	public class Object
 	{
-		static int lastId;
-		internal int id = ++lastId;
 		internal bool destroyed;
 		string objectName = "";
 		public HideFlags hideFlags;
 
 		internal bool IsAlive { get { return !destroyed; } }
-		internal void NewId() { id = ++lastId; destroyed = false; }
 		internal Object CloneRaw() { return (Object)MemberwiseClone(); }
 
 		public string name
@@ -24,7 +21,6 @@ namespace UnityEngine
 			get { Component c = this as Component; return (object)c != null ? c.gameObject.name : objectName; }
 			set { Component c = this as Component; if ((object)c != null) c.gameObject.name = value; else objectName = value; }
 		}
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
 
 		public static bool operator ==(Object a, Object b)

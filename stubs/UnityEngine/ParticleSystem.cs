@@ -17,7 +17,6 @@ namespace UnityEngine
 
 		// Set by the scene before the system is first played or stopped.
 		public bool playOnAwake {
-			get { return awake; }
 			set { awake = value; if (!touched) playing = value; }
 		}
 

@@ -4,12 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public float distance;
 		public Collider collider;
 		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
@@ -19,7 +18,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Vector3 normal;
 	}
 
 	public class Collision
@@ -70,12 +68,11 @@ namespace UnityEngine
 				if (Inside(o, min, max)) {
 					continue;
 				}
-				float t; int axis;
-				if (!Slab(o, d, min, max, out t, out axis) || t > maxDistance || (found && t >= hit.distance)) {
+				float t;
+				if (!Slab(o, d, min, max, out t) || t > maxDistance || (found && t >= hit.distance)) {
 					continue;
 				}
-				Vector3 n = With(Vector3.zero, axis, At(d, axis) > 0 ? -1 : 1);
-				hit = new RaycastHit { point = o + d * t, normal = n, distance = t, collider = c };
+				hit = new RaycastHit { point = o + d * t, distance = t, collider = c };
 				found = true;
 			}
 			return found;
@@ -246,8 +243,7 @@ namespace UnityEngine
 			self.GetBox(out amin, out amax);
 			other.GetBox(out bmin, out bmax);
 			Vector3 lo = Max(amin, bmin), hi = Min(amax, bmax);
-			Vector3 n = (amin + amax) * 0.5f - (bmin + bmax) * 0.5f;
-			ContactPoint cp = new ContactPoint { point = (lo + hi) * 0.5f, normal = n.normalized };
+			ContactPoint cp = new ContactPoint { point = (lo + hi) * 0.5f };
 			return new Collision { collider = other, rigidbody = other.attachedRigidbody, contacts = new[] { cp } };
 		}
 
@@ -283,11 +279,10 @@ namespace UnityEngine
 				&& amin.z < bmax.z + slack && bmin.z < amax.z + slack;
 		}
 
-		static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float t, out int axis)
+		static bool Slab(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float t)
 		{
 			float near = 0, far = float.PositiveInfinity;
 			t = 0;
-			axis = 0;
 			for (int i = 0; i < 3; i++) {
 				float oi = At(o, i), di = At(d, i), lo = At(min, i), hi = At(max, i);
 				if (Math.Abs(di) < 1e-9f) {
@@ -302,7 +297,6 @@ namespace UnityEngine
 				}
 				if (t1 > near) {
 					near = t1;
-					axis = i;
 				}
 				far = Math.Min(far, t2);
 				if (near > far) {

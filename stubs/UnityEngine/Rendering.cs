@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Rendering
 {
-	public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+	public enum ShadowCastingMode { Off, On }
 }
 
 namespace UnityEngine
@@ -126,7 +126,6 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
-		public string text = "";
 		public Color color = Color.white;
 	}
 	public class SkinnedMeshRenderer : Renderer { }

@@ -17,9 +17,7 @@ namespace UnityEngine
 			}
 			switch (mode) {
 			case ForceMode.Force: pending += force / mass; break;
-			case ForceMode.Acceleration: pending += force; break;
 			case ForceMode.Impulse: velocity += force / mass; break;
-			default: velocity += force; break;
 			}
 		}
 

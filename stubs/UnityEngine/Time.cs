@@ -3,19 +3,17 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double now, real;
+		internal static double now;
 		internal static float delta, unscaledDelta;
 		internal static bool inFixed;
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : delta; } }
-		public static float unscaledDeltaTime { get { return unscaledDelta; } }
-		public static float realtimeSinceStartup { get { return (float)real; } }
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 		public static int frameCount { get; internal set; }
 		internal static void Reset()
 		{
-			now = real = 0; delta = unscaledDelta = 0; inFixed = false;
+			now = 0; delta = unscaledDelta = 0; inFixed = false;
 			fixedDeltaTime = 0.02f; timeScale = 1f; frameCount = 0;
 		}
 	}

@@ -3,7 +3,6 @@ namespace UnityEngine.UI
 {
 	public class Graphic : MonoBehaviour
 	{
-		public Color color = Color.white;
 		float fadeFrom, fadeTo, fadeTime, fadeElapsed;
 		bool fading, fadeUnscaled;
 

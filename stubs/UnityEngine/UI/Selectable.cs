@@ -36,6 +36,5 @@ namespace UnityEngine.UI
 
 	public class Scrollbar : Selectable
 	{
-		public float value;
 	}
 }

@@ -7,7 +7,7 @@ namespace Example
 {
 	public static class Hands
 	{
-		const string Help = "actions: tap NAME | back | stick X Y | touch X Y [X2 Y2] | release | click X Y | closead | wait SECONDS | show";
+		const string Help = "actions: tap NAME | back | stick X Y | touch X Y [X2 Y2] | release | click X Y | closead | failad | wait SECONDS | show";
 
 		public static string Do(string line)
 		{
@@ -56,6 +56,9 @@ namespace Example
 			case "closead":
 				UnityAdsHelper.closeNext = true;
 				return "the next ad will be closed before its end";
+			case "failad":
+				UnityAdsHelper.failNext = true;
+				return "the next ad will fail: the service has none to show";
 			case "wait":
 				if (w.Length < 2) return Help;
 				Host.Run(F(w[1]));

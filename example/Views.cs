@@ -21,7 +21,7 @@ namespace Example
 			Host.Prefab("uGUIMenus/EvolveMenu", () => Panel("EvolveMenu", "EvolveMenu", "Evolve"));
 			Host.Prefab("uGUIMenus/FamilyMenu", () => Panel("FamilyMenu", "FamilyMenu", "Family"));
 			Host.Prefab("uGUIMenus/LevelThankyou", () => Notice("LevelThankyou", "LevelThankyou", "Thank you for your purchase!"));
-			Host.Prefab("uGUIMenus/PurchaseConfirmation", () => Notice("PurchaseConfirmation", "PurchaseConfirmation", "Purchase confirmation"));
+			Host.Prefab("uGUIMenus/PurchaseConfirmation", PurchaseConfirmation);
 			Host.Prefab("uGUIMenus/LevelOutOfCoins", () => Notice("LevelOutOfCoins", "LevelOutOfCoins", "Not enough coins"));
 			Host.Prefab("uGUIMenus/OutOfCoinsMenu", () => Notice("OutOfCoinsMenu", "OutOfCoinsMenu", "Out of coins: 500 coins unlock a level"));
 			Host.Prefab("uGUIMenus/RateUsConfirmation", RateUs);
@@ -166,6 +166,16 @@ namespace Example
 		{
 			GameObject root = Panel(name, tag, text);
 			Btn("btn_Ok", root, root, "SetActive", false);
+			return root;
+		}
+
+		// buying the picked player with coins: confirm or cancel
+		static GameObject PurchaseConfirmation()
+		{
+			GameObject root = Panel("PurchaseConfirmation", "PurchaseConfirmation", "Spend the coins on this goat?");
+			PurchaseConfirmationListener l = Add<PurchaseConfirmationListener>(root);
+			Btn("btn_Confirm", root, l, "onConfirmBtnClick");
+			Btn("btn_Cancel", root, l, "onCancelBtnClick");
 			return root;
 		}
 

@@ -40,6 +40,10 @@ public class LevelSelectionMenuListener : MonoBehaviour {
 			GameObject briefing = (GameObject)Instantiate (levelObjective);
 			briefing.GetComponent<LevelObjectiveListener> ().MissionText.text = Constants.LEVEL_DESCRIPTION [level];
 		} else if (!GameObject.FindGameObjectWithTag ("LockedLevelSkip")) {
+			// The back key closes the popup in this state and returns to the state before it; the
+			// popup's own buttons leave the state, so a second popup keeps the first one's state before.
+			if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () != GameManager.GameState.LOCKEDLEVELUNLOCK)
+				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.GameState.LOCKEDLEVELUNLOCK);
 			Instantiate (Resources.Load ("uGUIMenus/LockedLevelSkip"));
 		}
 	}

@@ -463,8 +463,10 @@ public class MenuManager : SingeltonBase<MenuManager>
 	void OnLevelWasLoaded (int level)
 	{
 		// The kept manager opens the menu for the state set before the menu scene was loaded again.
-		if (level == 0 && this == SingeltonBase<MenuManager>.Instance)
+		if (level == 0 && this == SingeltonBase<MenuManager>.Instance) {
+			Avaliable = true;
 			StartMenu ();
+		}
 	}
 
 	void OnApplicationQuit ()

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Reflection.Metadata;
 using System.Reflection.Metadata.Ecma335;
 using System.Reflection.PortableExecutable;
@@ -56,11 +55,6 @@ public class MenuJobsTests : IDisposable
 		Assert.Equal(GS.PLAYERSELECTIONMENU, State());
 	}
 
-	static void AdsUnavailable()
-	{
-		typeof(UnityAdsHelper).GetField("initialized", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-	}
-
 	[Fact]
 	public void Job1_FirstLaunchSavesDefaultsALaterOneLoadsThemAndTheMenuAsksForTheLaunchAd()
 	{
@@ -86,6 +80,10 @@ public class MenuJobsTests : IDisposable
 		Do("tap btn_Career", "wait 1");
 		Assert.Equal(GS.LEVELSELECTIONMENU, State());
 		Assert.Null(Tagged("MainMenu"));
+		// back closes the locked-level pop-up, a second one too, and stays on level selection
+		Do("tap btn_Level2", "tap btn_Cancel", "tap btn_Level2", "back", "wait 1.5");
+		Assert.Equal(GS.LEVELSELECTIONMENU, State());
+		Assert.Null(Tagged("LockedLevelSkip"));
 		Do("tap btn_Level1", "tap btn_Begin", "wait 1");
 		Assert.Equal(GS.PLAYERSELECTIONMENU, State());
 		Assert.Null(Tagged("LevelSelectionMenu"));
@@ -141,11 +139,6 @@ public class MenuJobsTests : IDisposable
 		Assert.Equal(2f / 3f, levels.starImages[1].fillAmount, 3);
 		Assert.Equal(0f, levels.starImages[0].fillAmount);
 
-		Do("tap btn_Level4");
-		Assert.NotNull(Tagged("LockedLevelSkip"));
-		Do("tap btn_Cancel");
-		Assert.Null(Tagged("LockedLevelSkip"));
-
 		Do("tap btn_Level3");
 		Assert.Equal(2, UserPrefs.currentLevel);
 		Assert.Equal(Variables.LevelType.Jetpack, Variables.currentLevelType);
@@ -155,6 +148,11 @@ public class MenuJobsTests : IDisposable
 		Do("tap btn_Cancel", "wait 1");
 		Assert.Null(UnityEngine.Object.FindObjectOfType<LevelObjectiveListener>());
 		Assert.Equal(GS.LEVELSELECTIONMENU, State());
+
+		Do("tap btn_Level4");
+		Assert.NotNull(Tagged("LockedLevelSkip"));
+		Do("tap btn_Cancel");
+		Assert.Null(Tagged("LockedLevelSkip"));
 
 		Do("tap btn_Level2", "tap btn_Begin", "wait 1");
 		Assert.Equal(1, UserPrefs.currentLevel);
@@ -206,8 +204,7 @@ public class MenuJobsTests : IDisposable
 		Assert.Equal(3, PreviewLabs.PlayerPrefs.GetInt("unlockLevelsArrays0"));
 		Assert.Null(Tagged("LockedLevelSkip"));
 
-		AdsUnavailable();
-		Do("tap btn_Level5", "tap btn_WatchVideo");
+		Do("failad", "tap btn_Level5", "tap btn_WatchVideo");
 		LockedLevelSkip skip = Tagged("LockedLevelSkip").GetComponent<LockedLevelSkip>();
 		Assert.True(skip.transform.Find("AdFailPanel").gameObject.activeSelf);
 		Assert.False(skip.transform.Find("UnlockPanel").gameObject.activeSelf);
@@ -239,7 +236,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job6_PlayerSelectionWearsSkinsPicksCharactersAndOpensTheBuyPopUp()
+	public void Job6_PlayerSelectionWearsSkinsPicksCharactersAndBuysOneWithCoins()
 	{
 		string folder = Play.Launch();
 		ToPlayerSelection();
@@ -285,16 +282,22 @@ public class MenuJobsTests : IDisposable
 		Assert.NotNull(Tagged("LevelOutOfCoins"));
 		Assert.Null(Tagged("PurchaseConfirmation"));
 		UserPrefs.totalCoins = Constants.PLAYER_PRICES[1];
-		Do("tap btn_Yes");
-		Assert.NotNull(Tagged("PurchaseConfirmation"));
-		Do("tap btn_No");
-		Assert.Null(Tagged("BuyPopup"));
+		Do("tap btn_Yes", "tap btn_Cancel");
+		Assert.Null(Tagged("PurchaseConfirmation"));
+		Assert.Equal(Constants.PLAYER_PRICES[1], UserPrefs.totalCoins);
+		Do("tap btn_Yes", "tap btn_Confirm");
+		Assert.Equal(0, UserPrefs.totalCoins);
+		Assert.Equal(1, PreviewLabs.PlayerPrefs.GetInt("playerUnlockArray1"));
+		Assert.Null(Tagged("PurchaseConfirmation") ?? Tagged("BuyPopup"));
+		Assert.True(buy.playBtn.activeSelf);
+		Assert.False(buy.buyPanel.activeSelf);
 
-		// a later launch puts the saved choice in front
+		// a later launch puts the saved choice in front, still bought
 		Play.Launch(folder);
 		ToPlayerSelection();
 		Do("wait 0.1");
 		Assert.Equal(UnityEngine.Object.FindObjectOfType<WolfSelectionScript>().camViewPos.transform.position, GameObject.Find("Wolf_2").transform.position);
+		Assert.True(Tagged("PlayerSelectionMenu").GetComponent<PlayerBuyController>().playBtn.activeSelf);
 	}
 
 	// the unlock-all id as the game's own assembly holds it
@@ -355,18 +358,16 @@ public class MenuJobsTests : IDisposable
 		UnityAdsHelper.closeNext = true;
 		Do("tap btn_Level2", "tap btn_WatchVideo");
 		Assert.Equal(1, UserPrefs.unlockLevelsArrays[0]);
-		Assert.Equal(GS.MAINMENU, State());
+		Assert.Equal(GS.LEVELSELECTIONMENU, State());
 		Assert.False(Variables.isLevelUnlockBtnFreeSource);
 		Do("tap btn_Cancel");
 
-		// failed outside the locked-level pop-up: one AdNotAvailable, closed by its button
-		AdsUnavailable();
-		Variables.isFreeCoinsBtnSource = true;
-		AdsManager.Instance.ShowRewardedVideo();
-		AdsManager.Instance.ShowRewardedVideo();
+		// failed outside the locked-level pop-up (a skin's video): one AdNotAvailable, closed by its button
+		Do("tap btn_Level1", "tap btn_Begin", "wait 1", "tap btn_Skin3");
+		Do("failad", "tap btn_WatchVideo", "failad", "tap btn_WatchVideo");
 		Assert.Single(GameObject.FindGameObjectsWithTag("AdNotAvailable"));
-		Assert.Equal(200, UserPrefs.totalCoins);
-		Assert.False(Variables.isFreeCoinsBtnSource);
+		Assert.False(UserPrefs.playerTextures[2]);
+		Assert.False(Variables.isTextureUnlockBtnSource);
 		Do("tap btn_Close");
 		Assert.Null(Tagged("AdNotAvailable"));
 	}

@@ -308,6 +308,8 @@ public class PlayJobsTests
 		Play.Do("tap btn_Home", "wait 1");
 		Assert.Equal(GameManager.GameState.MAINMENU, State);
 		Assert.NotNull(GameObject.FindWithTag("MainMenu"));
+		Play.Do("tap btn_Career", "wait 1", "tap btn_Level2");
+		Assert.NotNull(Object.FindObjectOfType<LevelObjectiveListener>());
 		Play.Launch(folder);
 		Assert.True(UserPrefs.isRatesUS);
 	}

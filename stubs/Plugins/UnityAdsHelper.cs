@@ -1,4 +1,4 @@
-// Stands in for the Unity Ads helper (rewarded video): an ad finishes unless closed early (skipped); it fails before Initialize.
+// Stands in for the Unity Ads helper (rewarded video): an ad finishes unless closed early (skipped); it fails before Initialize or when the service has none.
 using System;
 using UnityEngine;
 
@@ -10,6 +10,8 @@ public static class UnityAdsHelper
 
 	// Host switch: the next shown ad is closed early by the player (skipped).
 	public static bool closeNext;
+	// Host switch: the service has no ad for the next request, so it fails.
+	public static bool failNext;
 
 	static bool initialized;
 
@@ -20,6 +22,7 @@ public static class UnityAdsHelper
 			onFailed = null;
 			onSkipped = null;
 			closeNext = false;
+			failNext = false;
 			initialized = false;
 		};
 	}
@@ -34,8 +37,9 @@ public static class UnityAdsHelper
 	public static void ShowRewardedAd()
 	{
 		Action outcome;
-		if (!initialized) {
-			Debug.Log("Ads: rewarded video failed (not initialised)");
+		if (!initialized || failNext) {
+			Debug.Log("Ads: rewarded video failed (" + (failNext ? "none to show" : "not initialised") + ")");
+			failNext = false;
 			outcome = onFailed;
 		} else if (closeNext) {
 			closeNext = false;

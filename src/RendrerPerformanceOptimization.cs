@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns this object's renderer and the parent animator on or off with camera visibility.
+/// Turns the parent animator on or off with camera visibility; the renderer is turned on when seen.
 /// </summary>
 public class RendrerPerformanceOptimization : MonoBehaviour
 {
@@ -29,8 +29,8 @@ public class RendrerPerformanceOptimization : MonoBehaviour
 	}
     
     /// <summary>
-    /// Unity calls these only while a renderer on this object is enabled, so disabling it here may
-    /// stop further visibility calls.
+    /// Unity calls these only while a renderer on this object is enabled, so the renderer stays on
+    /// while unseen; otherwise no visibility call would come to turn it on again.
     /// </summary>
     void OnBecameVisible()
     {
@@ -47,11 +47,6 @@ public class RendrerPerformanceOptimization : MonoBehaviour
     
     void OnBecameInvisible()
     {
-        if(meshRendrer)
-            meshRendrer.enabled         =   false;
-        else if(skinMeshRendrer)
-            skinMeshRendrer.enabled     =   false;
-        
         if(anim)
             anim.enabled                =   false;
     }

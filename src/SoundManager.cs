@@ -38,6 +38,13 @@ public class SoundManager : SingeltonBase<SoundManager>
 		musicSource.Play ();
 	}
 
+	// Play's loops end with the scene; the goat's next drive, flight or run starts them again.
+	void OnLevelWasLoaded (int level)
+	{
+		StopPlayingVehicleSource ();
+		stopRunSound ();
+	}
+
 	/// <summary>
 	/// Plays the clip of GameManager's current sound state; the mute states mute or unmute.
 	/// </summary>

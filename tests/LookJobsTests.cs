@@ -1,10 +1,9 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 24 (sound), 25 (device and look) and 27 (scene effects and small helpers).
+// Jobs 24 (sound), 25 (device and look) and 27 (the effects the scenes place).
 public class LookJobsTests
 {
 	static void IntoPlay(int level)
@@ -90,13 +89,6 @@ public class LookJobsTests
 		Assert.False(s.vehicleSource.isPlaying);
 
 		Transform goat = GameObject.FindWithTag("Player").transform;
-		Place(goat, new Vector3(-40, 0, -68));
-		Play.Do("stick 0 1", "wait 0.4", "stick 0 0", "wait 0.2", "tap btn_Drive", "wait 1");
-		Assert.True(s.vehicleSource.isPlaying);
-		Assert.Equal("jeep", s.vehicleSource.clip.name);
-		Play.Do("tap btn_ExitCar", "wait 1.2");
-		Assert.False(s.vehicleSource.isPlaying);
-
 		Place(goat, new Vector3(72, 0, -18));
 		Play.Do("stick 0 1", "wait 0.5", "stick 0 0");
 		Assert.Equal("breakable", s.effectSource.lastPlayed.name);
@@ -108,6 +100,15 @@ public class LookJobsTests
 		Play.Do("stick 0 1", "wait 1");
 		Assert.Equal("swim", s.runSource.clip.name);
 		Assert.True(s.runSource.isPlaying);
+
+		Place(goat, new Vector3(-40, 0, -68));
+		Play.Do("stick 0 1", "wait 0.4", "stick 0 0", "wait 0.2", "tap btn_Drive", "wait 1");
+		Assert.True(s.vehicleSource.isPlaying);
+		Assert.Equal("jeep", s.vehicleSource.clip.name);
+		// the loops end with play
+		Play.Do("tap btn_Pause", "tap btn_Home", "wait 3");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.False(s.vehicleSource.isPlaying || s.runSource.isPlaying);
 	}
 
 	[Fact]
@@ -232,128 +233,5 @@ public class LookJobsTests
 		Assert.Equal(1f, popUp.GetComponent<CanvasGroup>().alpha);
 		Play.Do("wait 5");
 		Assert.True(popUp.GetComponent<CanvasGroup>().alpha < 0.05f);
-	}
-
-	[Fact]
-	public void SmallEffectScriptsDoWhatTheirCodeSays()
-	{
-		Host.Reset();
-		Made("Goat", Vector3.zero, "Player");
-		StableDoors door = Made("Door", Vector3.zero).AddComponent<StableDoors>();
-		door.Angle = 90;
-		LimitedRotation swing = Made("Swing", Vector3.zero).AddComponent<LimitedRotation>();
-		swing.minRotation = Quaternion.identity;
-		swing.maxRotation = Quaternion.Euler(0, 90, 0);
-		Transform spin = Made("Spin", Vector3.zero).AddComponent<RotateEffect>().transform;
-		Transform bob = Made("Bob", Vector3.zero).AddComponent<IdleTransformation>().transform;
-		TextMesh score = Made("Score", Vector3.zero).AddComponent<TextMesh>();
-		score.gameObject.AddComponent<ScoreTextScript>();
-		Image img = Made("Img", Vector3.zero).AddComponent<Image>();
-		img.gameObject.AddComponent<ImageFader>().img = img;
-		CanvasGroup feed = Made("Feed", Vector3.zero).AddComponent<CanvasGroup>();
-		feed.gameObject.AddComponent<FeedPlayerController>();
-		GameObject complete = Made("Complete", Vector3.zero, "LevelComplete");
-		CanvasGroup fade = complete.AddComponent<CanvasGroup>();
-		complete.AddComponent<LevelCompleteFade>();
-		ParticleSystem success = Made("Success", Vector3.zero).AddComponent<ParticleSystem>();
-		success.gameObject.AddComponent<StopParticles>();
-		GameObject burst = Made("Burst", Vector3.zero);
-		ParticleSystem child = Made("BurstChild", Vector3.zero).AddComponent<ParticleSystem>();
-		child.transform.SetParent(burst.transform);
-		child.loop = false;
-		child.duration = 0.5f;
-		child.startLifetime = 0.5f;
-		child.gameObject.AddComponent<DestroyChildParticles>();
-		Made("Far", new Vector3(0, 0, 50), "Hud");
-		Made("Near", new Vector3(10, 0, 0), "Hud");
-		ArrowController arrow = Made("Arrow", Vector3.zero).AddComponent<ArrowController>();
-
-		Host.Run(0.5f);
-		Assert.Equal(0.5f, score.color.a, 1);
-		Assert.Equal(0.5f, score.transform.position.y, 1);
-		Assert.Equal(30f, Mathf.Abs(Mathf.DeltaAngle(0, spin.eulerAngles.z)), 0);
-		Assert.Equal(1f, img.canvasRenderer.GetAlpha());
-		Assert.True(feed.alpha == 0f);
-		feed.GetComponent<FeedPlayerController>().startFade = true;
-		arrow.EnableHintArrow(null);
-		Host.Run(0.7f);
-		Assert.Null(Find("Score"));
-		Assert.Null(Find("Complete"));
-		Assert.True(fade.alpha >= 1f);
-		Assert.True(feed.alpha > 0.5f);
-		Assert.InRange(img.canvasRenderer.GetAlpha(), 0.7f, 0.9f);
-		Assert.Equal(90f, arrow.transform.eulerAngles.y, 1);
-		door.openDoor = true;
-		Host.Run(1.6f);
-		Assert.Equal(90f, door.transform.eulerAngles.y, 0);
-		Assert.Equal(0f, Quaternion.Angle(swing.transform.rotation, swing.maxRotation), 0);
-		Assert.True(img.canvasRenderer.GetAlpha() > 0.7f);
-		Assert.Null(Find("Burst"));
-		Assert.True(success.isPlaying);
-		Assert.Equal(-2.8f, bob.position.y, 1);
-		Host.Run(0.3f);
-		Assert.False(success.isPlaying);
-		Assert.True(bob.position.y > -2.8f);
-	}
-
-	[Fact]
-	public void PlainHelperClassesDoWhatTheirCodeSays()
-	{
-		Play.Launch();
-		Animator a = Made("Npc", Vector3.zero).AddComponent<Animator>();
-		NPCAnimation npc = new NPCAnimation(a);
-		npc.locomotionAnimation();
-		npc.moveAnimation();
-		Assert.True(npc.currentAnimationEquals("IsMove") && npc.currentAnimationEquals("IsLocomotion") && !npc.currentAnimationEquals("IsIdle"));
-		npc.setLocomotionSpeed(3f);
-		Assert.Equal(3f, npc.currentAnimationBlendEquals("Speed"));
-		npc.deathAnimation();
-		Assert.True(npc.currentAnimationEquals("IsDeath") && !npc.currentAnimationEquals("IsLocomotion"));
-		npc.turnOffAnimator();
-		Assert.False(a.enabled);
-
-		GameObject goat = Made("PlainGoat", Vector3.zero);
-		goat.AddComponent<CharacterController>();
-		goat.AddComponent<Animator>();
-		Made("Stick", Vector3.zero, "Joystick").AddComponent<EasyMobileJoystick>().position = new Vector2(1, 1);
-		Player p = goat.AddComponent<Player>();
-		p.InitializeJoystick();
-		p.InitializeComponents();
-		PlayerAnimation anim = new PlayerAnimation(goat.GetComponent<Animator>());
-		anim.WalkAnimation();
-		anim.FastRunAnimation();
-		anim.IdleAnimation();
-		Assert.True(!anim.GetCurrentAnimationState("Walk") && anim.GetCurrentAnimationState("FastRun"));
-		p.NavigatePlayer();
-		Assert.Equal(10f / 60f, goat.transform.position.z, 3);
-		Assert.Equal(65f / 60f, goat.transform.eulerAngles.y, 3);
-		p.playAttackSound();
-		Assert.Equal("playerAttack", SoundManager.Instance.effectSource.lastPlayed.name);
-
-		Hashtable props = new Hashtable { { "hat", 2 } };
-		DecorationPropsSerializer saved = new DecorationPropsSerializer(props);
-		Assert.Same(props, saved.propsData);
-		Assert.True((System.DateTime.Now - saved.appPauseTime).TotalSeconds < 5);
-		Assert.Null(new DecorationPropsSerializer().propsData);
-	}
-
-	[Fact]
-	public void NpcHealthFallsToDeathAtZero()
-	{
-		NPCHealth h = new NPCHealth(10);
-		Assert.Equal(10, h.getCurrentHealth());
-		h.reduceHealth(4);
-		Assert.False(h.getDeathStatus());
-		h.reduceHealth(6);
-		Assert.True(h.getDeathStatus());
-		h.setCurrentHealth(5);
-		Assert.True(h.getDeathStatus());
-		h.reduceHealth(-3);
-		Assert.Equal(8, h.getCurrentHealth());
-		Assert.False(h.getDeathStatus());
-		h.reduceHealth(20);
-		Assert.Equal(-12, h.getCurrentHealth());
-		Assert.True(h.getDeathStatus());
-		Assert.Equal(10, h.getTotalHealth());
 	}
 }

@@ -239,7 +239,6 @@ public class TownJobsTests
 		HumanAI male = Find<HumanAI>("MaleSimple");
 		Transform car = GameObject.Find("TrafficCar1").transform, train = GameObject.Find("Train").transform;
 		Assert.False(male.enabled || male.GetComponent<NavMeshAgent>().enabled);
-		Assert.False(male.GetComponentInChildren<SkinnedMeshRenderer>().enabled || male.GetComponent<Animator>().enabled);
 		Assert.False(GameObject.Find("Tree1") || GameObject.Find("Tree2"));
 		Vector3 carAt = car.position, trainAt = train.position;
 		Wait(1);
@@ -248,6 +247,7 @@ public class TownJobsTests
 		Play.Walk(-56, -45, 0, 0);
 		Wait(0.5f);
 		Assert.True(male.enabled && male.GetComponent<NavMeshAgent>().enabled);
+		Assert.True(male.GetComponentInChildren<SkinnedMeshRenderer>().enabled && male.GetComponent<Animator>().enabled);
 		Assert.False(car.GetComponent<CarControllerCartoon>().enabled);
 		Vector3 at = male.transform.position;
 		Wait(1);

@@ -9,9 +9,9 @@ public class PurchaseConfirmationListener : MonoBehaviour {
 	public void onConfirmBtnClick()
 	{
 		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
-		SingeltonBase<GameManager>.Instance.SubtractCoins (Constants.PLAYER_PRICES [UserPrefs.playerID]);
 		UserPrefs.playerUnlockArray [UserPrefs.playerID] = true;
-		UserPrefs.Save ();
+		// Saves the unlock with the coins.
+		SingeltonBase<GameManager>.Instance.SubtractCoins (Constants.PLAYER_PRICES [UserPrefs.playerID]);
 		GameObject.FindWithTag ("PlayerSelectionMenu").GetComponent<PlayerBuyController> ().setBuyPanel ();
 		Destroy (GameObject.FindWithTag ("BuyPopup"));
 		Destroy (gameObject);

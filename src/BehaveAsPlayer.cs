@@ -48,6 +48,7 @@ public class BehaveAsPlayer : MonoBehaviour
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.HITSOUND);
             SingeltonBase<EventHandler>.Instance.XpBarReward(Constants.Rewards.container);
             collide.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 2, ForceMode.Impulse);
+            collide.gameObject.tag = "Untagged";
             SingletonForScripts<Refrences>.Instance.LevelCompleteCheckUp(Constants.Rewards.container);
         }
         else if (collide.gameObject.CompareTag("HumanAI"))
@@ -159,6 +160,7 @@ public class BehaveAsPlayer : MonoBehaviour
             SingletonForScripts<Refrences>.Instance.LevelCompleteCheckUp(Constants.Rewards.smallProps);
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.HITSOUND);
             collide.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 2, ForceMode.Impulse);
+            collide.gameObject.tag = "Untagged";
         }
         else if (collide.gameObject.CompareTag("BrilaroBoard"))
         {
@@ -194,7 +196,6 @@ public class BehaveAsPlayer : MonoBehaviour
         }
         else if (collide.gameObject.CompareTag("Fuel_Machine"))
         {
-            SingletonForScripts<Refrences>.Instance.LevelCompleteCheckUp(Constants.Rewards.fuel_machine);
             AddRigidbody(collide);
             SingletonForScripts<QuestSystem>.Instance.CheckQuest("GasStation");
             SingletonForScripts<Refrences>.Instance.DestroyObjectTextAndAnimation("燃油泵毁了");
@@ -217,6 +218,7 @@ public class BehaveAsPlayer : MonoBehaviour
         {
             SingletonForScripts<Refrences>.Instance.LevelCompleteCheckUp(Constants.Rewards.jhoola);
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.HITSOUND);
+            collide.gameObject.tag = "Untagged";
             // A "Props" object whose name matches none of these still adds jhoola level progress.
             // Wooden fences get only the shove.
             if (collide.gameObject.name.Contains("RotaingJhoola"))

@@ -80,6 +80,7 @@ public class CameraCollisionController : MonoBehaviour {
 		positionChangeZ = cameraBodyCloseUpTransform.localPosition.z - cameraOriginalPosition.z;
 		rotationChangeX = cameraBodyCloseUpTransform.localEulerAngles.x - cameraOriginalRotation.x;
 
+		StopAllCoroutines ();
 		StartCoroutine (OnCollisionCameraSwitch ());
 	}
 
@@ -89,6 +90,7 @@ public class CameraCollisionController : MonoBehaviour {
 		positionChangeZ = cameraBodyCloseUpTransform.localPosition.z - cameraOriginalPosition.z;
 		rotationChangeX = cameraBodyCloseUpTransform.localEulerAngles.x - cameraOriginalRotation.x;
 		
+		StopAllCoroutines ();
 		StartCoroutine (OnNoCollisionCameraSwitch ());
 	}
 }

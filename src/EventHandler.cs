@@ -275,6 +275,8 @@ public class EventHandler : SingeltonBase<EventHandler>
         else
         {
             targetScore = UserPrefs.totalScore + xpRewardAmount;
+            UserPrefs.totalScore = targetScore;
+            UserPrefs.Save();
         }
     }
 
@@ -286,8 +288,8 @@ public class EventHandler : SingeltonBase<EventHandler>
         UserPrefs.totalScore = targetScore;
         UserPrefs.Save();
         // Counts up by one every 0.01 seconds, so a 300 XP reward takes about three seconds of
-        // real ticks; a later UpdateScore only moves targetScore and this same loop keeps counting
-        // to it.
+        // real ticks; a later UpdateScore saves and moves targetScore and this same loop keeps
+        // counting to it.
         while (score < targetScore)
         {
             yield return new WaitForSeconds(0.01f);
@@ -423,9 +425,8 @@ public class EventHandler : SingeltonBase<EventHandler>
     {
         yield return new WaitForSeconds(1);
         FadingImage.GetComponent<Image>().CrossFadeAlpha(0, 1, true);
-        // The image is disabled 0.1 seconds into the one-second fade out, so the fade out is cut
-        // short.
-        yield return new WaitForSeconds(0.1f);
+        // The image is disabled once the one-second fade out is over.
+        yield return new WaitForSeconds(1);
         FadingImage.SetActive(false);
     }  
 

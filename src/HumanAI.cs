@@ -62,7 +62,7 @@ private float                       idleSpeed,runSpeed,walkSpeed;
 	}
     
     /// <summary>
-    /// Only ever sets one animator bool to true and never clears the others.
+    /// Sets the animator bool of currentAnimation and clears the other two.
     /// </summary>
     public void NPCSpeedAndAnimation()   
     {
@@ -70,6 +70,9 @@ private float                       idleSpeed,runSpeed,walkSpeed;
         if(isDead)
             return;
         
+        animator.SetBool(Idle,false);
+        animator.SetBool(Walk,false);
+        animator.SetBool(Run,false);
         if(currentAnimation.Equals(HumanAIAnimationType.Idle))
         {            
             agent.speed     =   idleSpeed;

@@ -48,8 +48,8 @@ public class LevelCompleteListener : MonoBehaviour
 				// Only advances when the unlocked count equals this level's 1-based number, so
 				// replaying an earlier level never unlocks extra; the index 17 cap keeps it at 18
 				// levels.
-				if (UserPrefs.unlockLevelsArrays [0] == UserPrefs.currentLevel + 1 && UserPrefs.currentLevel < 17) {
-						UserPrefs.unlockLevelsArrays [0] += 1;
+				if (UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode - 1] == UserPrefs.currentLevel + 1 && UserPrefs.currentLevel < 17) {
+						UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode - 1] += 1;
 				}
 		
 				// Saved unconditionally so the success flag and any unlock persist even if the

@@ -89,8 +89,7 @@ public class LevelFailListener : MonoBehaviour {
 			SingeltonBase<SoundManager>.Instance.UnMuteMusic ();
 		}
 		Time.timeScale = 1.0f;
-		// Destroys an object tagged LevelComplete, not LevelFail.
-		Destroy (GameObject.FindWithTag ("LevelComplete"));
+		Destroy (GameObject.FindWithTag ("LevelFail"));
 	}
 
 	private void ShowSkipMenu()

@@ -51,7 +51,7 @@ public class LevelsPreview : SingeltonBase<LevelsPreview>
 		// SmoothFollow is turned off so it does not fight the preview camera placed in LateUpdate.
 		smoothFollow.enabled = false;
 
-		if(previewTarget.CompareTag("WaterTank"))
+		if(previewTarget && previewTarget.CompareTag("WaterTank"))
 		{
 			// Water tanks get a wider view, 35 up and 40 back, against 5 up and 20 back for
 			// everything else.
@@ -70,7 +70,8 @@ public class LevelsPreview : SingeltonBase<LevelsPreview>
 			return;
 		}
 
-		if(isPreviewStarted)
+		// Without a target the camera stays where it is until the player skips the preview.
+		if(isPreviewStarted && previewTarget)
 		{
 			// Runs in LateUpdate, so the camera is placed after the target has moved this frame.
 			mainCamera.transform.position = previewTarget.position + distanceOffset;

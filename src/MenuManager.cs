@@ -160,22 +160,22 @@ public class MenuManager : SingeltonBase<MenuManager>
 		Debug.Log ("CurrMenu" + currentMenu);
 		if (currentMenu > 0) {
 			
+			decrement = Mathf.Min (decrement, currentMenu);
 			currentMenu = currentMenu - decrement;
 		}
 		
 		ChangeState ();
 		
 		Instantiate (MenusArray [currentMenu]);
-		Destroy (GameObject.FindWithTag (MenusArray [currentMenu + 1].name), 0.6f);
+		Destroy (GameObject.FindWithTag (MenusArray [currentMenu + decrement].name), 0.6f);
 	}
 
 	/// <summary>
-	/// Needs currentMenu at least 1, since it removes the menu tagged with the previous entry's
-	/// name.
+	/// Replaces the current menu with a fresh copy.
 	/// </summary>
 	public void ReloadCurrentMenu ()
 	{
-		Destroy (GameObject.FindWithTag (MenusArray [currentMenu - 1].name));
+		Destroy (GameObject.FindWithTag (MenusArray [currentMenu].name));
 		Instantiate (MenusArray [currentMenu]);
 	}
 

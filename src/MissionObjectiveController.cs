@@ -26,8 +26,8 @@ public class MissionObjectiveController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// startFade is never cleared, so a new FadeTo coroutine starts every frame once it is set.
 		if(startFade){
+			startFade = false;
 			StartCoroutine(FadeTo(0.0f, 6.0f));
 		}
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows each listed object only while it is within 50 units of the player.
+/// Shows each listed object only while it is within staticObjectsDistanceLimit units of the player.
 /// </summary>
 public class PerformanceOptimization :SingeltonBase<PerformanceOptimization> 
 {
@@ -25,7 +25,7 @@ public class PerformanceOptimization :SingeltonBase<PerformanceOptimization>
                 // Null entries are skipped; the else belongs to the distance test, so nearby
                 // objects show and far ones hide.
                 if(mGO != null)
-                    if(Vector3.Distance(mGO.transform.position, player.transform.position) < 50) 
+                    if(Vector3.Distance(mGO.transform.position, player.transform.position) < staticObjectsDistanceLimit) 
                     {
                         mGO.SetActive(true);
                     }

@@ -85,8 +85,7 @@ public class PlayerController : MonoBehaviour {
 	public string slidePathParentName;
 
 	/// <summary>
-	/// Index into slidePath. It is never reset, so a second slide carries on from where the last
-	/// one stopped.
+	/// Index into slidePath, set back to the first point as each slide begins.
 	/// </summary>
 	private int k;
 
@@ -214,7 +213,7 @@ public class PlayerController : MonoBehaviour {
 
 		//Touch Camera Check
 
-		if (y>0.0f ||x>0.0f) {
+		if (y != 0.0f || x != 0.0f) {
 			
 			touchCamera.enabled = false;
 		} else {
@@ -649,6 +648,7 @@ public class PlayerController : MonoBehaviour {
 			GameManager.Instance.ChangeState (GameManager.SoundState.HITSOUND);
 			EventHandler.Instance.XpBarReward (Constants.Rewards.container);
 			collide.gameObject.GetComponent<Rigidbody>().AddForce(this.transform.forward*2, ForceMode.Impulse);
+			collide.gameObject.tag = "Untagged";
             Refrences.Instance.LevelCompleteCheckUp(Constants.Rewards.smallProps);
         }
 		else if (collide.gameObject.CompareTag ("HumanAI") && y > 0.3f) {
@@ -840,6 +840,7 @@ public class PlayerController : MonoBehaviour {
 			else if(collide.gameObject.name.Contains("Wooden_Fence"))
 			{
 				AddRigidbody(collide);
+				collide.gameObject.tag = "Untagged";
                 Refrences.Instance.LevelCompleteCheckUp(Constants.Rewards.smallProps);
 
                 EventHandler.Instance.XpBarReward(Constants.Rewards.jhoola);
@@ -929,6 +930,7 @@ public class PlayerController : MonoBehaviour {
 				
 				playerAnimator.SetBool ("LoopableRoolup", true);
 				slide = true;
+				k = 0;
 				// Handing control to Slide switches off joystick movement until the path ends.
 				isControl = false;
 				

@@ -59,7 +59,7 @@ public class PlayerJetPack : MonoBehaviour {
 			rigidbody.AddForce(transform.up * forceFactor, ForceMode.Force);
 		}
 
-		jetpackGoat.localRotation = Quaternion.Slerp (jetpackGoat.localRotation, Quaternion.Euler(jetpackGoat.localRotation.x, jetpackGoat.localRotation.y, targetZRotation), Time.deltaTime * rotationalSpeed);
+		jetpackGoat.localRotation = Quaternion.Slerp (jetpackGoat.localRotation, Quaternion.Euler(jetpackGoat.localEulerAngles.x, jetpackGoat.localEulerAngles.y, targetZRotation), Time.deltaTime * rotationalSpeed);
 
 		// Every 2 seconds the target tilt switches between max and min, and the Slerp above eases
 		// toward it.

@@ -112,7 +112,8 @@ public class Radar : MonoBehaviour {
 	}
 	void SearchObjects(string tagName)
 	{
-		targets = GameObject.FindGameObjectsWithTag (tagName);
+		// Only Humans levels have a target tag; other levels show no target blips.
+		targets = tagName == null ? new GameObject[0] : GameObject.FindGameObjectsWithTag (tagName);
 	}
 	void DrawBlipsForTargets()
 	{

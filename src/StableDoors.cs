@@ -27,9 +27,10 @@ public class StableDoors : MonoBehaviour {
 	
 		if(openDoor)
 		{
-			// A heading of -50° to 50° swings the door to +Angle, and 100° to 200° swings it to
-			// -Angle. Any other heading leaves the door where it is.
-			if(PlayerYAngle >= -50 && PlayerYAngle <= 50)
+			// A heading of -50° to 50° (read as 310° to 360° and 0° to 50°) swings the door to
+			// +Angle, and 100° to 200° swings it to -Angle. Any other heading leaves the door where
+			// it is.
+			if(PlayerYAngle >= 310 || PlayerYAngle <= 50)
 			{
 				transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(0f, Angle, 0f), Time.deltaTime * 6f);
 			}

@@ -22,6 +22,14 @@ public class StarsPerLevel : SingeltonBase<StarsPerLevel>
 		levelTimeCount = 0;
 		TimePerLevel ();
 	}
+	void OnLevelWasLoaded (int level)
+	{
+		// The object may be kept across loads, so each gameplay load starts the clock and the
+		// limits afresh.
+		if (level == 1) {
+			Start ();
+		}
+	}
 	// Update is called once per frame
 	void Update () 
 	{
@@ -62,6 +70,7 @@ public class StarsPerLevel : SingeltonBase<StarsPerLevel>
 			// 2, and more than 10 gives 3.
 			if(Variables.currentMissionCount == 0)
 			{
+				Constants.LEVEL_COMPLETE_REWARD = 0;
 				RewardCoins(0);
 			}
 			else if(Variables.currentMissionCount > 0 && Variables.currentMissionCount <= 5)

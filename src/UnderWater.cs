@@ -31,10 +31,12 @@ public class UnderWater : MonoBehaviour {
 			if (!bubbles.isPlaying) 
 				bubbles.Play ();
 
-			RenderSettings.fog = defaultFog;
-			RenderSettings.fogColor = defaultFogColor;
+			// Water-coloured fog and no skybox, so the camera clears to the background colour set
+			// in Start.
+			RenderSettings.fog = true;
+			RenderSettings.fogColor = Camera.main.backgroundColor;
 			RenderSettings.fogDensity = defaultFogDensity;
-			RenderSettings.skybox = defaultSkybox;
+			RenderSettings.skybox = noSkybox;
 		} else if (!bubbles.isStopped) {
 			bubbles.Stop ();
 			RenderSettings.fog = defaultFog;

@@ -42,8 +42,10 @@ public class UnityAdsEventListener : MonoBehaviour
 			}
 			UserPrefs.playerTextures[Variables.selectedTextureIndex] = true;
 			UserPrefs.Save();
-			GameObject.FindWithTag ("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>().UpdateTextureButtons();
-			GameObject.FindWithTag("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>().AssignTextureAfterRewardedAd();
+			if (GameObject.FindWithTag ("PlayerSelectionMenu")) {
+				GameObject.FindWithTag ("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>().UpdateTextureButtons();
+				GameObject.FindWithTag("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>().AssignTextureAfterRewardedAd();
+			}
 		}
 		else if(Variables.isGiftBtnSource)
 		{

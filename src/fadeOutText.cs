@@ -20,6 +20,8 @@ public class fadeOutText : MonoBehaviour
 
 	void Update()
 	{
+		if (fadeOut && color.a > minAlpha)
+			FadeOut ();
 		// Reapplies the cached color every frame, so alpha changes become visible.
 		GetComponent<Renderer>().material.color = color;
 	}

@@ -24,14 +24,14 @@ public class tempScript : MonoBehaviour {
 			Image image = gameObject.GetComponent<Image>();
 			img2.Resize(image.sprite.texture.width, image.sprite.texture.height);
 			img2.Apply();
-			var sprite = Sprite.Create(img1, new Rect(0, 0, img2.width, img2.height), new Vector2(0.5f, 0.5f));
+			var sprite = Sprite.Create(img2, new Rect(0, 0, img2.width, img2.height), new Vector2(0.5f, 0.5f));
 			image.sprite = sprite;
 		}
 		else if(gameObject.name.Equals("img3")) {
 			Image image = gameObject.GetComponent<Image>();
 			img3.Resize(250, 200);
 			img3.Apply();	
-			var sprite = Sprite.Create(img1, new Rect(0, 0, img3.width, img3.height), new Vector2(0.5f, 0.5f));
+			var sprite = Sprite.Create(img3, new Rect(0, 0, img3.width, img3.height), new Vector2(0.5f, 0.5f));
 			image.sprite = sprite;
 		}
 	}

@@ -143,6 +143,7 @@ public class LookJobsTests
 		Play.Do("touch 640 100", "touch 640 500", "wait 0.2", "release", "wait 0.2");
 		Assert.True(cam.transform.position.y < 0);
 		Assert.True(bubbles.isPlaying);
+		Assert.True(RenderSettings.fog);
 	}
 
 	[Fact]
@@ -230,8 +231,13 @@ public class LookJobsTests
 		Assert.Equal(new Vector2(g.x, g.z), new Vector2(zone.x, zone.z));
 		GameObject popUp = Find("MissionObjectivePopUp(Clone)");
 		Assert.Equal("0 preys", popUp.GetComponentInChildren<Text>().text);
-		Assert.Equal(1f, popUp.GetComponent<CanvasGroup>().alpha);
-		Play.Do("wait 5");
-		Assert.True(popUp.GetComponent<CanvasGroup>().alpha < 0.05f);
+		CanvasGroup fade = popUp.GetComponent<CanvasGroup>();
+		Assert.Equal(1f, fade.alpha);
+		// one fade over 6 s: a quarter or so is left half a second in, nothing two seconds later
+		while (fade.alpha == 1f) Play.Do("wait 0.1");
+		Play.Do("wait 0.5");
+		Assert.True(fade.alpha > 0.1f);
+		Play.Do("wait 2");
+		Assert.True(fade.alpha < 0.05f);
 	}
 }

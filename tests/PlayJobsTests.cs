@@ -134,6 +134,15 @@ public class PlayJobsTests
 		Play.Do("wait 7");
 		Assert.True(goat.position.x < -65 && goat.position.z > -47, "" + goat.position);
 		Assert.True(control.isControl);
+		// a second slide starts again from the path's first point
+		List<string> errors = CatchErrors();
+		try {
+			Play.Walk(-60, -64, 0, 0.3f);
+			Play.Do("wait 7");
+			Assert.Empty(errors);
+		} finally {
+			Host.Log = Console.WriteLine;
+		}
 
 		// each bounce on the trampoline pushes harder, up to 30
 		goat.position = new Vector3(40, 1, -60);
@@ -168,7 +177,13 @@ public class PlayJobsTests
 		Play.Do("wait 3");
 		Assert.True(UserPrefs.totalScore > 0);
 		Assert.Equal("" + UserPrefs.totalScore, Hud.scoreText.text);
-		Play.Do("wait 58");
+		// a reward banked while the last one still counts up is saved as well
+		Hud.XpBarReward(300);
+		Play.Do("wait 3.5");
+		Hud.XpBarReward(5);
+		Play.Do("wait 12");
+		Assert.Equal("" + UserPrefs.totalScore, Hud.scoreText.text);
+		Play.Do("wait 42.5");
 		GameObject fresh = GameObject.Find("SignalPole(Clone)");
 		Assert.Equal("Pole", fresh.tag);
 		Assert.Equal(new Vector3(-40, 0, -15), fresh.transform.position);
@@ -179,19 +194,38 @@ public class PlayJobsTests
 	{
 		Career(1);
 		Skip();
-		int[] paid = new int[6];
+		int[] paid = new int[8];
 		int before = 0;
-		// fence, bowling pin, ball (nothing), trashcan, a walker hit at a run, the water tank
-		float[,] at = { { -64, -18 }, { -32, -18 }, { 16, -18 }, { 8, -18 }, { -60, -36 }, { 60, -33.5f } };
-		for (int i = 0; i < 6; i++) {
-			Play.Walk(at[i, 0], at[i, 1], 0, i == 4 ? 1.2f : 0.4f);
+		// the container twice, fence, bowling pin, ball (nothing), trashcan, a walker hit at a run, the water tank
+		float[,] at = { { -56, -22 }, { -56, -22 }, { -64, -18 }, { -32, -18 }, { 16, -18 }, { 8, -18 }, { -60, -36 }, { 60, -33.5f } };
+		for (int i = 0; i < 8; i++) {
+			Play.Walk(at[i, 0], at[i, 1], 0, i == 6 ? 1.2f : 0.4f);
 			Play.Do("wait 1");
 			paid[i] = Variables.currentMissionCount - before;
 			before = Variables.currentMissionCount;
 		}
-		Assert.Equal(new[] { 5, 2, 0, 5, 10, 15 }, paid);
+		Assert.Equal(new[] { 5, 0, 5, 2, 0, 5, 10, 15 }, paid);
 		Assert.Equal("30/30", Refrences.Instance.targetCountText.text);
 		Assert.True(Variables.isLevelComplete);
+	}
+
+	[Fact]
+	public void TheJeepPaysForEachPropItRamsOnce()
+	{
+		Career(7, 7);
+		Drive("1.5");
+		Transform jeep = GameObject.Find("Jeep").transform;
+		// the jeep rams the fuel machine, then the swing and the container twice each
+		float[,] at = { { -20, -36 }, { 56, -20 }, { 56, -20 }, { -56, -24 }, { -56, -24 } };
+		int[] paid = new int[5];
+		for (int i = 0; i < 5; i++) {
+			int before = Variables.currentMissionCount;
+			jeep.position = new Vector3(at[i, 0], 0, at[i, 1]);
+			jeep.rotation = Quaternion.identity;
+			Play.Do("stick 0 1", "wait 1", "stick 0 -1", "wait 0.5", "stick 0 0", "wait 3");
+			paid[i] = Variables.currentMissionCount - before;
+		}
+		Assert.Equal(new[] { 20, 10, 0, 5, 0 }, paid);
 	}
 
 	[Fact]
@@ -253,6 +287,14 @@ public class PlayJobsTests
 		Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
 		Assert.Equal(3, UserPrefs.LevelsStars[0]);
 		Assert.Equal(600, UserPrefs.totalCoins);
+
+		// a finish in the second episode opens that episode's next level
+		UserPrefs.currentEpisode = 2;
+		UserPrefs.unlockLevelsArrays = new[] { 2, 1, 0 };
+		Play.ToLevel(1);
+		Skip();
+		FinishWithAFence(Constants.targetsPerLevel[1, 0]);
+		Assert.Equal(new[] { 2, 2, 0 }, UserPrefs.unlockLevelsArrays);
 	}
 
 	[Fact]

@@ -263,6 +263,9 @@ public class TownJobsTests
 		Play.Walk(-75, 10, 0, 0);
 		Wait(0.1f);
 		Assert.True(GameObject.Find("Tree1") && !GameObject.Find("Tree2"));
+		// people the goat left stop running
+		foreach (HumanAI h in Object.FindObjectsOfType<HumanAI>())
+			Assert.False(h.GetComponent<Animator>().GetBool("Run"));
 	}
 
 	[Fact]

@@ -38,6 +38,7 @@ namespace UnityEngine
 		internal bool awoken, started, running;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Host.StopCoroutines(this); }
 		public void Invoke(string methodName, float time) { Host.AddTimer(this, methodName, time, 0); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddTimer(this, methodName, time, repeatRate); }
 		public static void print(object message) { Debug.Log(message); }

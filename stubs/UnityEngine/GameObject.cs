@@ -120,6 +120,7 @@ namespace UnityEngine
 		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
+			if (tag == null) throw new System.ArgumentNullException("tag");
 			List<GameObject> found = new List<GameObject>();
 			foreach (GameObject go in Host.Live) if (go.tag == tag && go.activeInHierarchy) found.Add(go);
 			return found.ToArray();

@@ -39,11 +39,17 @@ public class PlayJobsTests
 		Play.Do("stick 0 1", "wait 0.3", "stick 0 0", "tap btn_Drive", "wait " + seconds);
 	}
 
-	static List<string> CatchErrors()
+	// the steps log no error
+	static void WithoutErrors(Action steps)
 	{
 		List<string> errors = new List<string>();
 		Host.Log = s => { if (s.StartsWith("Error")) errors.Add(s); };
-		return errors;
+		try {
+			steps();
+			Assert.Empty(errors);
+		} finally {
+			Host.Log = Console.WriteLine;
+		}
 	}
 
 	[Fact]
@@ -135,14 +141,10 @@ public class PlayJobsTests
 		Assert.True(goat.position.x < -65 && goat.position.z > -47, "" + goat.position);
 		Assert.True(control.isControl);
 		// a second slide starts again from the path's first point
-		List<string> errors = CatchErrors();
-		try {
+		WithoutErrors(() => {
 			Play.Walk(-60, -64, 0, 0.3f);
 			Play.Do("wait 7");
-			Assert.Empty(errors);
-		} finally {
-			Host.Log = Console.WriteLine;
-		}
+		});
 
 		// each bounce on the trampoline pushes harder, up to 30
 		goat.position = new Vector3(40, 1, -60);
@@ -366,16 +368,12 @@ public class PlayJobsTests
 		Play.Do("wait 31");
 		Assert.Equal(GameManager.GameState.LEVELFAIL, State);
 		Assert.NotNull(GameObject.FindWithTag("LevelFail"));
-		List<string> errors = CatchErrors();
-		try {
+		WithoutErrors(() => {
 			Play.Do("tap btn_Retry", "wait 3");
 			Assert.Equal(6, UserPrefs.currentLevel);
 			Assert.Equal("0/100", Refrences.Instance.targetCountText.text);
 			Skip();
-			Assert.Empty(errors);
-		} finally {
-			Host.Log = Console.WriteLine;
-		}
+		});
 	}
 
 	[Fact]
@@ -387,13 +385,7 @@ public class PlayJobsTests
 			Drive("1.5");
 			Hud.timer = 0.1f;
 			Play.Do("wait 1");
-			List<string> errors = CatchErrors();
-			try {
-				Play.Do("tap " + button, "wait 3");
-				Assert.Empty(errors);
-			} finally {
-				Host.Log = Console.WriteLine;
-			}
+			WithoutErrors(() => Play.Do("tap " + button, "wait 3"));
 			if (button == "btn_Skip") {
 				Assert.Equal(7, UserPrefs.currentLevel);
 				Assert.Equal(Variables.LevelType.Catapult, Variables.currentLevelType);

@@ -1,4 +1,4 @@
-// Job 26: saved progress survives a restart.
+// Saved progress survives a restart.
 using Xunit;
 
 public class SavedProgressTests

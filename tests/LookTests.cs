@@ -3,8 +3,8 @@ using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 24 (sound), 25 (device and look) and 27 (the effects the scenes place).
-public class LookJobsTests
+// Sound, device and look, and the effects the scenes place.
+public class LookTests
 {
 	static void IntoPlay(int level)
 	{

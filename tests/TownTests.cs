@@ -6,8 +6,8 @@ using UnityStandardAssets.Vehicles.Car;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 17-23: quests, gifts, power-ups, driving, rides, town life, radar.
-public class TownJobsTests
+// Quests, gifts, power-ups, driving, rides, town life, radar.
+public class TownTests
 {
 	static EventHandler Hud { get { return EventHandler.Instance; } }
 	static QuestSystem Quests { get { return QuestSystem.Instance; } }
@@ -41,7 +41,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job17_AWreckedTrainFinishesItsQuestThenThePopUpFreezesPlayUntilOk()
+	public void AWreckedTrainFinishesItsQuestThenThePopUpFreezesPlayUntilOk()
 	{
 		FreeMode();
 		QuestSystem.QuestData train = Quests.allQuests[7];
@@ -66,7 +66,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job18_AGiftComesAfterTenSecondsWithItsPictureAndTheVideoAppliesIt()
+	public void AGiftComesAfterTenSecondsWithItsPictureAndTheVideoAppliesIt()
 	{
 		string folder = FreeMode();
 		Wait(6);
@@ -90,7 +90,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job19_PickupsStartTheJetpackTheMissileAndTheJacketWithTheirRewards()
+	public void PickupsStartTheJetpackTheMissileAndTheJacketWithTheirRewards()
 	{
 		FreeMode();
 		Play.Walk(0, -33, 0, 0.3f);
@@ -138,7 +138,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job20_TheJeepIsEnteredDrivenThroughPropsAndWaterAndLeft()
+	public void TheJeepIsEnteredDrivenThroughPropsAndWaterAndLeft()
 	{
 		FreeMode();
 		GameObject jeep = GameObject.Find("Jeep");
@@ -182,7 +182,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job21_CatapultTrampolineCarriedPedestrianAndFerrisSeat()
+	public void CatapultTrampolineCarriedPedestrianAndFerrisSeat()
 	{
 		FreeMode();
 		Play.Walk(0, -68, 0, 0.5f);
@@ -233,7 +233,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job22_TownPeopleTrafficAndTrainLiveNearTheGoatAndFarThingsRest()
+	public void TownPeopleTrafficAndTrainLiveNearTheGoatAndFarThingsRest()
 	{
 		FreeMode();
 		HumanAI male = Find<HumanAI>("MaleSimple");
@@ -269,7 +269,7 @@ public class TownJobsTests
 	}
 
 	[Fact]
-	public void Job23_TheRadarDrawsThePlayerItsConeAndPeopleInRangeAndMovesOffScreenOnPause()
+	public void TheRadarDrawsThePlayerItsConeAndPeopleInRangeAndMovesOffScreenOnPause()
 	{
 		FreeMode();
 		Assert.Equal(new[] { "RadarBG", "BlipPlayer", "BlipFOV" }, Drawn());

@@ -1,4 +1,4 @@
-// Jobs 1-9: launch, menus and the back key, career, locked levels, free mode, player selection, store, ad outcomes, loading.
+// Launch, menus and the back key, career, locked levels, free mode, player selection, store, ad outcomes, loading.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,11 +11,11 @@ using UnityEngine.UI;
 using Xunit;
 using GS = GameManager.GameState;
 
-public class MenuJobsTests : IDisposable
+public class MenuTests : IDisposable
 {
 	readonly List<string> log = new List<string>();
 
-	public MenuJobsTests()
+	public MenuTests()
 	{
 		Host.Log = log.Add;
 	}
@@ -56,7 +56,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job1_FirstLaunchSavesDefaultsALaterOneLoadsThemAndTheMenuAsksForTheLaunchAd()
+	public void FirstLaunchSavesDefaultsALaterOneLoadsThemAndTheMenuAsksForTheLaunchAd()
 	{
 		string folder = Play.Launch();
 		Assert.True(GameManager.Instance.firstTimeInGame);
@@ -74,7 +74,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job2_MenusGoForwardAndBackWithTheFadeAndBackQuitsFromTheMainMenu()
+	public void MenusGoForwardAndBackWithTheFadeAndBackQuitsFromTheMainMenu()
 	{
 		Play.Launch();
 		Do("tap btn_Career", "wait 1");
@@ -126,7 +126,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job3_CareerShowsOpenLevelsWithStarsAndTheBriefingCancelsOrBegins()
+	public void CareerShowsOpenLevelsWithStarsAndTheBriefingCancelsOrBegins()
 	{
 		string folder = Play.Launch();
 		UserPrefs.unlockLevelsArrays[0] = 3;
@@ -179,7 +179,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job4_ALockedLevelOpensForCoinsOrAVideo()
+	public void ALockedLevelOpensForCoinsOrAVideo()
 	{
 		string folder = Play.Launch();
 		UserPrefs.totalCoins = 500;
@@ -215,7 +215,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job5_FreeModeIsUnlockedByAVideoAndThenGoesStraightToPlay()
+	public void FreeModeIsUnlockedByAVideoAndThenGoesStraightToPlay()
 	{
 		string folder = Play.Launch();
 		Assert.True(Tagged("MainMenu").GetComponent<ModeSelectionListner>().lockImage.enabled);
@@ -236,7 +236,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job6_PlayerSelectionWearsSkinsPicksCharactersAndBuysOneWithCoins()
+	public void PlayerSelectionWearsSkinsPicksCharactersAndBuysOneWithCoins()
 	{
 		string folder = Play.Launch();
 		ToPlayerSelection();
@@ -312,7 +312,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job7_TheStoreOpensAndClosesAPurchaseAnswersUnpaidAndAPaidOneUnlocksAll()
+	public void TheStoreOpensAndClosesAPurchaseAnswersUnpaidAndAPaidOneUnlocksAll()
 	{
 		Play.Launch();
 		Do("tap btn_Store");
@@ -345,7 +345,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job8_AdOutcomesRewardOpenAdNotAvailableOrGoBackAndAlwaysClearTheSources()
+	public void AdOutcomesRewardOpenAdNotAvailableOrGoBackAndAlwaysClearTheSources()
 	{
 		Play.Launch();
 		Do("tap btn_Career", "wait 1");
@@ -402,7 +402,7 @@ public class MenuJobsTests : IDisposable
 	}
 
 	[Fact]
-	public void Job9_LoadingShowsItsAdLabelThePlayLoadsAndHomeOrUpgradeReturnToTheirMenu()
+	public void LoadingShowsItsAdLabelThePlayLoadsAndHomeOrUpgradeReturnToTheirMenu()
 	{
 		string folder = Play.Launch();
 		ToPlayerSelection();

@@ -6,8 +6,8 @@ using UnityStandardAssets.Utility;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 10-16: level start, goat control, smashing, cars and trains, level complete, level failed, pause.
-public class PlayJobsTests
+// Level start, goat control, smashing, cars and trains, level complete, level failed, pause.
+public class PlayTests
 {
 	static EventHandler Hud { get { return EventHandler.Instance; } }
 

@@ -144,7 +144,7 @@ public class EventHandler : SingeltonBase<EventHandler>
     public void OnPauseClick()
     {
         SingletonForScripts<FadeInOut>.Instance.CrossFade(Text, Images, 0f, 0.5f);
-        // Pausing through timeScale stops WaitForSeconds coroutines and Invokes; QuestCompletedOK
+        // Pausing through timeScale stops WaitForSeconds coroutines and Invokes; resuming
         // restores it to 1.
         Time.timeScale = 0f;
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.PAUSEMENU);
@@ -220,7 +220,7 @@ public class EventHandler : SingeltonBase<EventHandler>
                 xpRewardAmount = Random.Range(rewardAmount, rewardAmount * 2);
                 xpText.fontSize = 35;
                 xpText.CrossFadeAlpha(1, 0, true);
-                xpText.text = (xpRewardAmount + " XP's").ToString();
+                xpText.text = xpRewardAmount + " XP's";
                 StartCoroutine(XpBarFilling());
             }
             else
@@ -229,7 +229,7 @@ public class EventHandler : SingeltonBase<EventHandler>
                 // reversed; for rewardAmount 100 this draws from 25 to 50, so repeat rewards add
                 // less than the first one.
                 xpRewardAmount += Random.Range(rewardAmount / 2, rewardAmount / 4);
-                xpText.text = (xpRewardAmount + " XP's").ToString();
+                xpText.text = xpRewardAmount + " XP's";
             }
         }
     }

@@ -16,7 +16,7 @@ public class HurdleEffectController : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision collision) {
 		if(collision.gameObject.CompareTag("Player")){
-			sparks=(GameObject)Instantiate(Sparks,transform.position,Quaternion.identity);
+			sparks=Instantiate(Sparks,transform.position,Quaternion.identity);
 			Destroy(sparks,2f);
 			SingeltonBase<SoundManager>.Instance.playBreakableSound(0);
 		}

@@ -37,8 +37,8 @@ public class LevelExitListener : MonoBehaviour {
 		// Loads the Referrer prefab when none is in the scene, so the sprite lookups below always
 		// have a ReferenceScript.
 		if (GameObject.FindWithTag("Referrer") == null) {
-			GameObject MainMenuMusic = (GameObject)Instantiate (Resources.Load ("Referrer"));
-			references = MainMenuMusic.GetComponent<ReferenceScript> ();
+			GameObject referrer = (GameObject)Instantiate (Resources.Load ("Referrer"));
+			references = referrer.GetComponent<ReferenceScript> ();
 		} else {
 			references = GameObject.FindWithTag ("Referrer").GetComponent<ReferenceScript> ();
 		}
@@ -239,14 +239,12 @@ public class LevelExitListener : MonoBehaviour {
 		if(UserPrefs.isSound)
 		{
 			UserPrefs.isSound = false;
-			Sprite temp = references.GetSprite("sound-off");
-			btnSound.GetComponent<Image>().sprite = temp;
+			btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-off");
 		}
 		else
 		{
 			UserPrefs.isSound = true;
-			Sprite temp = references.GetSprite("sound-on");
-			btnSound.GetComponent<Image>().sprite = temp;
+			btnSound.GetComponent<Image>().sprite = references.GetSprite("sound-on");
 		}
 		UserPrefs.Save();
 	}

@@ -118,7 +118,7 @@ public class LevelFailListener : MonoBehaviour {
 						// Shows only one LockedLevelSkip prompt at a time.
 						if(!GameObject.FindGameObjectWithTag("LockedLevelSkip"))
 						{
-							GameObject LockedLevelSkip = (GameObject)Instantiate(Resources.Load("uGUIMenus/LockedLevelSkip"));
+							Instantiate(Resources.Load("uGUIMenus/LockedLevelSkip"));
 						}
 				}
 	}

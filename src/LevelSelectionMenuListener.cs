@@ -37,7 +37,7 @@ public class LevelSelectionMenuListener : MonoBehaviour {
 			UserPrefs.currentLevel = level;
 			SingeltonBase<GameManager>.Instance.setMissionType ();
 			glowImage.enabled = true;
-			GameObject briefing = (GameObject)Instantiate (levelObjective);
+			GameObject briefing = Instantiate (levelObjective);
 			briefing.GetComponent<LevelObjectiveListener> ().MissionText.text = Constants.LEVEL_DESCRIPTION [level];
 		} else if (!GameObject.FindGameObjectWithTag ("LockedLevelSkip")) {
 			// The back key closes the popup in this state and returns to the state before it; the

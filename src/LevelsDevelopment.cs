@@ -29,15 +29,13 @@ public class LevelsDevelopment : MonoBehaviour {
 		{
 			// Free mode sets the level index to -1, so no career level index is in use.
 			UserPrefs.currentLevel = -1;
-			GameObject freeModeDataObj = Instantiate (freeModeData, Vector3.zero, Quaternion.identity) as GameObject;
-			currentLevelData = freeModeDataObj;
+			currentLevelData = Instantiate (freeModeData, Vector3.zero, Quaternion.identity);
 		}
 		else
 		{
 			// In career mode, currentLevel must be a valid index into allLevelsData. Both objects
 			// are spawned at the origin.
-			GameObject currentLevelDataObj = Instantiate (allLevelsData[UserPrefs.currentLevel], Vector3.zero, Quaternion.identity) as GameObject;
-			currentLevelData = currentLevelDataObj;
+			currentLevelData = Instantiate (allLevelsData[UserPrefs.currentLevel], Vector3.zero, Quaternion.identity);
 			Instantiate (levelsModeData, Vector3.zero, Quaternion.identity);
 		}
 	}

@@ -65,9 +65,9 @@ public class Player : MonoBehaviour {
 		// Only the vertical joystick axis moves the player; the horizontal axis turns it below.
 		moveDirection = new Vector3 (0,0, y);
 		moveDirection = transform.TransformDirection (moveDirection);
-		// Uses a fixed factor of 10, not moveSpeedForward, so IntializeParamters does not change
+		// Uses moveSpeed (a fixed 10), not moveSpeedForward, so IntializeParamters does not change
 		// speed.
-		moveDirection *= 10;
+		moveDirection *= moveSpeed;
 		// Subtracts gravity times deltaTime from this frame's vertical velocity only, with no
 		// build-up across frames; at 60 fps that is about 3.3.
 		moveDirection.y -= Gravity * Time.deltaTime;

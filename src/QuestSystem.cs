@@ -107,7 +107,7 @@ public class QuestSystem : SingletonForScripts<QuestSystem>
 			// Each quest group needs at least three Text children, in the order description,
 			// count, reward.
 			tempText = questGroupEachQuests[i].GetComponentsInChildren<Text> ();
-			tempText[0].text = allQuests[i].questDescription.ToString();
+			tempText[0].text = allQuests[i].questDescription;
 			tempText[1].text = allQuests[i].targetCount.ToString();
 			tempText[2].text = allQuests[i].reward.ToString();
 		}

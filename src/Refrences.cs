@@ -12,7 +12,7 @@ public class Refrences : SingletonForScripts<Refrences>{
 	SmoothFollow smoothFollow;
 	//declare all the scene parameters here so that we can access from one place.
 	public EasyMobileJoystick joystick;
-	//================All the gameobject gamObject1 list and textview.=====================================	================//
+	//================All the gameobject list and textview.=====================================	================//
 	public GUITexture[] JoystickTextures;
 	public GameObject bloodEffect;
 	public CanvasGroup HudCanvas;
@@ -94,8 +94,8 @@ public class Refrences : SingletonForScripts<Refrences>{
 		EnableJoystick (value);
 	}
 	void EnableJoystick (bool value){
-		foreach (GUITexture go in JoystickTextures) {
-			go.enabled = value;
+		foreach (GUITexture texture in JoystickTextures) {
+			texture.enabled = value;
 		}
 		joystick.enabled = value;
 	}
@@ -136,7 +136,7 @@ public class Refrences : SingletonForScripts<Refrences>{
 	public void ShowTargetsCount(){
 		targetCountText.text = Variables.currentMissionCount + "/" + targetCount;
 		// A targetCount of zero gives infinity or NaN here.
-		PointsBarFillAmountvalue = (float)Variables.currentMissionCount / (float)targetCount;
+		PointsBarFillAmountvalue = (float)Variables.currentMissionCount / targetCount;
 		// Display is clamped to the target while the bar fraction may exceed 1.
 		if (Variables.currentMissionCount > targetCount) {
 			targetCountText.text = targetCount + "/" + targetCount;
@@ -193,7 +193,7 @@ public class Refrences : SingletonForScripts<Refrences>{
 	public IEnumerator RepositioningOfObjects(Vector3 position,Quaternion rotation,GameObject objectToInstantiate, Variables.GameObjectType type){
 		// Respawns a destroyed object after 61 seconds; the type argument is not used.
 		yield return new WaitForSeconds (61f);
-		GameObject go = (GameObject)Instantiate (objectToInstantiate, position, rotation);
+		Instantiate (objectToInstantiate, position, rotation);
 
 	}
 	public void DestroyObjectTextAndAnimation(string line)

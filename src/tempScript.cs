@@ -12,27 +12,23 @@ public class tempScript : MonoBehaviour {
 		if(gameObject.name.Equals("img1")) {
 			Image image = gameObject.GetComponent<Image>();
 			// Fixed 250x200 rect, so img1 must be at least that size for Sprite.Create to succeed.
-			var sprite = Sprite.Create(img1, new Rect(0, 0, 250, 200), new Vector2(0.5f, 0.5f));
-			image.sprite = sprite;
+			image.sprite = Sprite.Create(img1, new Rect(0, 0, 250, 200), new Vector2(0.5f, 0.5f));
 		}
 		else if(gameObject.name.Equals("img4")) {
 			Image image = gameObject.GetComponent<Image>();
-			var sprite = Sprite.Create(img4, new Rect(0, 0, img4.width, img4.height), new Vector2(0.5f, 0.5f));
-			image.sprite = sprite;
+			image.sprite = Sprite.Create(img4, new Rect(0, 0, img4.width, img4.height), new Vector2(0.5f, 0.5f));
 		}
 		else if(gameObject.name.Equals("img2")) {
 			Image image = gameObject.GetComponent<Image>();
 			img2.Resize(image.sprite.texture.width, image.sprite.texture.height);
 			img2.Apply();
-			var sprite = Sprite.Create(img2, new Rect(0, 0, img2.width, img2.height), new Vector2(0.5f, 0.5f));
-			image.sprite = sprite;
+			image.sprite = Sprite.Create(img2, new Rect(0, 0, img2.width, img2.height), new Vector2(0.5f, 0.5f));
 		}
 		else if(gameObject.name.Equals("img3")) {
 			Image image = gameObject.GetComponent<Image>();
 			img3.Resize(250, 200);
 			img3.Apply();	
-			var sprite = Sprite.Create(img3, new Rect(0, 0, img3.width, img3.height), new Vector2(0.5f, 0.5f));
-			image.sprite = sprite;
+			image.sprite = Sprite.Create(img3, new Rect(0, 0, img3.width, img3.height), new Vector2(0.5f, 0.5f));
 		}
 	}
 }

@@ -36,21 +36,21 @@ public class ArrowController : MonoBehaviour
         // Targets farther than 1000 units are never chosen.
         float currDist = 1000; // Arbitrarily large if none closer
         // The objectives argument is not used; every object tagged Hud is a candidate.
-        GameObject[] targets = GameObject.FindGameObjectsWithTag("Hud");
+        GameObject[] hudObjects = GameObject.FindGameObjectsWithTag("Hud");
 
         // Find closest target
-        for (int i = 0; i < targets.Length; ++i)
+        for (int i = 0; i < hudObjects.Length; ++i)
         {
             // Looks up the player again in case it did not exist yet at Start.
             if (!player)
                 player = GameObject.FindWithTag("Player");
 
-            float dist = Vector3.Distance(player.transform.position, targets[i].transform.position);
+            float dist = Vector3.Distance(player.transform.position, hudObjects[i].transform.position);
 
             if (dist < currDist)
             {
                 // Keeps the previous target if no Hud object is closer than 1000 units.
-                currTarget = targets[i];
+                currTarget = hudObjects[i];
                 currDist = dist;
             }
         }

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Starts splash particles when the car enters water and stops them on ground. toggle keeps each
+/// Starts splash particles when the car enters water and stops them on ground. inWater keeps each
 /// side from retriggering on every OnTriggerStay frame.
 /// </summary>
 public class CarWaterGroundSwitch : MonoBehaviour
 {
     BoxCollider waterPlane;
     int counter;
-    bool toggle;
+    bool inWater;
     public ParticleSystem p1;
     public ParticleSystem p2;
     // Use this for initialization
@@ -22,21 +22,21 @@ public class CarWaterGroundSwitch : MonoBehaviour
     {
         if (this.enabled)
         {
-            if (collide.CompareTag("water") && !toggle)
+            if (collide.CompareTag("water") && !inWater)
             {
                 p1.Play();
                 p2.Play();
-                toggle = true;
+                inWater = true;
                 counter = 0;
                 // Shifts the shared water trigger down 0.6 while the car is in water, and restores
                 // it on ground.
                 waterPlane.center = new Vector3(0, -0.6f, 0);
             }
-            else if (collide.CompareTag("ground") && toggle)
+            else if (collide.CompareTag("ground") && inWater)
             {
                 p1.Stop();
                 p2.Stop();
-                toggle = false;
+                inWater = false;
                 counter = 0;
                 waterPlane.center = new Vector3(0, 0, 0);
             }

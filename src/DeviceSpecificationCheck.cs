@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class DeviceSpecificationCheck : MonoBehaviour
 {
-    private int     memorySize;
+    private int     lowMemoryLimit;
 
     void Start ()
     {
         // The static flag outlives scene loads, so later instances skip this.
         if(!StaticVariables.onlyOnce)
         {   
-            memorySize              =   1024;
+            lowMemoryLimit          =   1024;
             StaticVariables
                             .SystemMemorySize           =   SystemInfo.systemMemorySize;                     
             StaticVariables
@@ -22,7 +22,7 @@ public class DeviceSpecificationCheck : MonoBehaviour
             
             // 1024 MB or less gets quality level 0, more gets level 1; the true argument applies
             // costly changes too.
-            if(StaticVariables.SystemMemorySize <=memorySize)
+            if(StaticVariables.SystemMemorySize <=lowMemoryLimit)
                                                    QualitySettings.SetQualityLevel(0,true);
                 
             

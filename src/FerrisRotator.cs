@@ -4,7 +4,7 @@ public class FerrisRotator : MonoBehaviour
 {
 	public Vector3 minRotation;
 	public Vector3 maxRotation;
-	Vector3 targetRotation;
+	Vector3 rotationStep;
 	float x, y, z;
 	public bool playerEnter;
 
@@ -16,7 +16,7 @@ public class FerrisRotator : MonoBehaviour
 
 	void Update()
 	{
-		transform.Rotate( targetRotation );
+		transform.Rotate( rotationStep );
 	}
 
 	void AssignNewRotation()
@@ -25,7 +25,7 @@ public class FerrisRotator : MonoBehaviour
 		y = Random.Range( maxRotation.y, minRotation.y );
 		z = Random.Range( maxRotation.z, minRotation.z );
 
-		targetRotation = new Vector3( x, y, z );
+		rotationStep = new Vector3( x, y, z );
 	}
 
 	void OnCollisionEnter( Collision collide )

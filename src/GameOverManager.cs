@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameOverManager : MonoBehaviour {
 	
 	GameObject player;
-	int rotationAngle=250;
+	int rotationSpeed=250;
 	float rotate;
 	bool isRotateCamera;
 	Animator anim;
@@ -36,7 +36,7 @@ public class GameOverManager : MonoBehaviour {
 			// At 250 degrees per second, rotate passes 20 after about 0.08 s; only this counter is
 			// advanced here, no transform is turned.
 			if(rotate<20f){
-				rotate=rotate+rotationAngle*Time.deltaTime;
+				rotate=rotate+rotationSpeed*Time.deltaTime;
 			}
 			else if(!isCompleteRotation)
 			{

@@ -186,9 +186,9 @@ public class MenuManager : SingeltonBase<MenuManager>
 	{
 		
 		// Enum.Parse throws if the upper-cased prefab name is not a GameState value.
-		GameManager.GameState getStateString = (GameManager.GameState)Enum.Parse (typeof(GameManager.GameState), MenusArray [currentMenu].name.ToUpper ());
+		GameManager.GameState menuState = (GameManager.GameState)Enum.Parse (typeof(GameManager.GameState), MenusArray [currentMenu].name.ToUpper ());
 		
-		switch (getStateString) {
+		switch (menuState) {
 			
 		case GameManager.GameState.MAINMENU:
 			mainCam.enabled=false;

@@ -78,7 +78,7 @@ public class PlayerController : MonoBehaviour {
 
 	/// <summary>
 	/// Waypoints read in Start from the children of the object named slidePathParentName. Slide
-	/// walks them through the index k.
+	/// walks them through the index slideIndex.
 	/// </summary>
 	private Transform[] slidePath;
 
@@ -87,7 +87,7 @@ public class PlayerController : MonoBehaviour {
 	/// <summary>
 	/// Index into slidePath, set back to the first point as each slide begins.
 	/// </summary>
-	private int k;
+	private int slideIndex;
 
 	private RaycastHit hit;
 
@@ -457,16 +457,16 @@ public class PlayerController : MonoBehaviour {
 
 	/// <summary>
 	/// Advances to the next waypoint within 2 units. Control returns on reaching the second-to-last
-	/// index, so the final point is only steered at, never reached. A path of one point makes k run
-	/// past the end and index out of range.
+	/// index, so the final point is only steered at, never reached. A path of one point makes
+	/// slideIndex run past the end and index out of range.
 	/// </summary>
 	void Slide(){
 
-		if (Vector3.Distance (transform.position, slidePath [k].position) < 2.0f) {
+		if (Vector3.Distance (transform.position, slidePath [slideIndex].position) < 2.0f) {
 		
-				k++;
+				slideIndex++;
 
-				if(k >=slidePath.Length-1)
+				if(slideIndex >=slidePath.Length-1)
 				{
 				      slide = false;  
 				      isControl = true;
@@ -474,7 +474,7 @@ public class PlayerController : MonoBehaviour {
 
 		}
 
-        DifferenceResult = slidePath [k].position - transform.position;
+        DifferenceResult = slidePath [slideIndex].position - transform.position;
         LookTowardNextPoint = Quaternion.LookRotation(DifferenceResult);
         // Zeroing the x and z quaternion components keeps only yaw, so the player does not pitch
         // or roll toward points at a different height. The result is not renormalised.
@@ -636,8 +636,7 @@ public class PlayerController : MonoBehaviour {
             GameManager.Instance.ChangeState(GameManager.SoundState.HITSOUND);
             AddRigidbody(collide);
             Refrences.Instance.DestroyObjectTextAndAnimation("边界妥协");
-            // Props are untagged after a hit so a second contact does not score again. Objects
-            // that skip this (Container, Ball, Wooden_Fence) score on every contact.
+            // Props are untagged after a hit so a second contact does not score again.
             collide.gameObject.tag = "Untagged";
             EventHandler.Instance.XpBarReward (Constants.Rewards.fence);
             QuestSystem.Instance.CheckQuest ("Fence");
@@ -930,7 +929,7 @@ public class PlayerController : MonoBehaviour {
 				
 				playerAnimator.SetBool ("LoopableRoolup", true);
 				slide = true;
-				k = 0;
+				slideIndex = 0;
 				// Handing control to Slide switches off joystick movement until the path ends.
 				isControl = false;
 				

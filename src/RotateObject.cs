@@ -4,7 +4,7 @@ public class RotateObject : MonoBehaviour
 {
 	public Vector3 minRotation;
 	public Vector3 maxRotation;
-	Vector3 targetRotation;
+	Vector3 rotationStep;
 	float x, y, z;
 
 	void Start()
@@ -16,7 +16,7 @@ public class RotateObject : MonoBehaviour
 
 	void Update()
 	{
-		transform.Rotate( targetRotation );
+		transform.Rotate( rotationStep );
 	}
 
 	  void AssignNewRotation()
@@ -25,6 +25,6 @@ public class RotateObject : MonoBehaviour
 		y = Random.Range( maxRotation.y, minRotation.y );
 		z = Random.Range( maxRotation.z, minRotation.z );
 
-		targetRotation = new Vector3( x, y, z );
+		rotationStep = new Vector3( x, y, z );
 	}
 }

@@ -7,7 +7,7 @@ private Vector2?[] oldTouchPositions=
 {null, null};
 private Vector2 oldTouchVector;private float oldTouchDistance;
 public RectTransform TouchBox;private Vector2 insidePoints;//relative
-private float lastDampingValue=7f;private bool isRotating=false;
+private float defaultDampingValue=7f;private bool isRotating=false;
 private bool isActive=true;
 public void TouchActive(){
 isActive=true;
@@ -23,7 +23,7 @@ if(Input.touchCount==0)
 oldTouchPositions[0]=null;
 oldTouchPositions[1]=null;
 // With no touches, damping goes back to 7. A drag inside the box sets it to 10.
-GetComponent<UnityStandardAssets.Utility.SmoothFollow>().rotationDamping=lastDampingValue;
+GetComponent<UnityStandardAssets.Utility.SmoothFollow>().rotationDamping=defaultDampingValue;
 }
 else if (Input.touchCount==1)
 {

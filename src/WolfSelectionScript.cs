@@ -168,12 +168,12 @@ public class WolfSelectionScript : MonoBehaviour
 		// First of two legs: walk 2 s toward the camera's depth, then MoveToOriginalPosition
 		// teleports to the respawn point and walks back.
 		iTweenArgs = new Hashtable();
-		Vector3 originalPosition = Wolves[prevWolf].transform.position;
+		Vector3 exitPosition = Wolves[prevWolf].transform.position;
 		// Only z changes. For example, camPos z of 10 gives a target z of 5.
-		originalPosition.z = camPos.transform.position.z - 5.0f;
+		exitPosition.z = camPos.transform.position.z - 5.0f;
 
 		iTweenArgs.Add("time", 2);
-		iTweenArgs.Add("position", originalPosition);
+		iTweenArgs.Add("position", exitPosition);
 		iTweenArgs.Add("oncomplete", "MoveToOriginalPosition");
 		iTweenArgs.Add("oncompletetarget", this.gameObject);
 		iTween.MoveTo(Wolves[prevWolf], iTweenArgs);

@@ -36,7 +36,7 @@ public class CSharpFPS : MonoBehaviour {
     void Update(){
         timeleft -= Time.deltaTime;
         // Adds each frame's instantaneous rate, scaled by timeScale; when paused at timeScale 0
-        // this adds nothing, so the reading falls toward zero.
+        // deltaTime is 0, so this adds nothing and the reading waits for the resume.
         accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
         ++frames;
              

@@ -120,8 +120,8 @@ public class LevelCompleteListener : MonoBehaviour
 
 		private void NextLevel ()
 		{
-				// Level index 17 is the last; stepping past it marks the current episode's entry
-				// in the episode unlock array and restarts at level 0.
+				// Level index 17 is the last; stepping past it marks the next episode's entry
+				// in the episode unlock array (currentEpisode counts from 1) and restarts at level 0.
 				if (UserPrefs.currentLevel + 1 >= 18) {
 						SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.GAMEPLAY);
 

@@ -38,7 +38,7 @@ public class SoundManager : SingeltonBase<SoundManager>
 		musicSource.Play ();
 	}
 
-	// Play's loops end with the scene; the goat's next drive, flight or run starts them again.
+	// The vehicle and run loops end with the scene; the goat's next drive, flight or run starts them again.
 	void OnLevelWasLoaded (int level)
 	{
 		StopPlayingVehicleSource ();

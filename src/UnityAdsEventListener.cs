@@ -36,15 +36,16 @@ public class UnityAdsEventListener : MonoBehaviour
 		}
 		else if(Variables.isTextureUnlockBtnSource)
 		{
-			if (GameObject.FindWithTag ("PlayerSelectionMenu")) {
+			GameObject menu = GameObject.FindWithTag ("PlayerSelectionMenu");
+			if (menu) {
 				// Without the menu, the index stored earlier is used.
-				Variables.selectedTextureIndex = GameObject.FindWithTag ("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler> ().tempIndex;
+				Variables.selectedTextureIndex = menu.GetComponent<PlayerChoiceHandler> ().tempIndex;
 			}
 			UserPrefs.playerTextures[Variables.selectedTextureIndex] = true;
 			UserPrefs.Save();
-			if (GameObject.FindWithTag ("PlayerSelectionMenu")) {
-				GameObject.FindWithTag ("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>().UpdateTextureButtons();
-				GameObject.FindWithTag("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>().AssignTextureAfterRewardedAd();
+			if (menu) {
+				menu.GetComponent<PlayerChoiceHandler>().UpdateTextureButtons();
+				menu.GetComponent<PlayerChoiceHandler>().AssignTextureAfterRewardedAd();
 			}
 		}
 		else if(Variables.isGiftBtnSource)

@@ -119,7 +119,8 @@ public class TownTests
 		// the jacket in its career level: near people and a parked car, it blasts them and pays the missile reward
 		Play.Launch();
 		UserPrefs.unlockLevelsArrays[0] = 10;
-		Play.Do("tap btn_Career", "wait 1", "tap btn_Level10", "tap btn_Begin", "tap btn_Play", "wait 3", "tap btn_Skip", "wait 2");
+		Play.ToLevel(10);
+		Play.Do("tap btn_Skip", "wait 2");
 		Play.Walk(40, -33, 0, 0.3f);
 		Assert.True(Hud.sucideJacket.activeSelf);
 		Assert.Equal("10", Hud.sucideCountDown.text);
@@ -319,7 +320,8 @@ public class TownTests
 		Assert.False(Quests.allQuests[0].questCompleted || Sign(0).enabled);
 
 		Play.Launch(folder);
-		Play.Do("tap btn_Career", "wait 1", "tap btn_Level1", "tap btn_Begin", "tap btn_Play", "wait 3", "tap btn_Skip", "wait 2");
+		Play.ToLevel(1);
+		Play.Do("tap btn_Skip", "wait 2");
 		Quests.CheckQuest("Human");
 		Assert.Equal(10, Quests.allQuests[0].targetCount);
 	}

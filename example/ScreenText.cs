@@ -31,7 +31,7 @@ namespace Example
 				// pictures the game set (a sprite not named as its image), outside buttons
 				foreach (Image i in r.GetComponentsInChildren<Image>())
 					if (i.enabled && i.gameObject.activeInHierarchy && i.sprite != null && i.sprite.name != i.name && i.GetComponent<Button>() == null && (i.transform.parent == null || i.transform.parent.GetComponent<Button>() == null))
-						pictures.Add(i.transform.parent.name + "/" + i.name + "=" + i.sprite.name);
+						pictures.Add((i.transform.parent != null ? i.transform.parent.name + "/" : "") + i.name + "=" + i.sprite.name);
 				if (tags.Count + texts.Count + buttons.Count == 0) continue;
 				sb.AppendLine((tags.Count > 0 ? "[" + string.Join(" ", tags) + "] " : "") + r.name + ":");
 				if (texts.Count > 0) sb.AppendLine("  texts: " + string.Join(" ", texts));
